@@ -1,0 +1,31 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+using AlvaRia.TMR.Manager;
+
+namespace Zalnolia.quaraRen.UI
+{
+	public class BorderPanelControl : ScrollableControl
+	{
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint (e);
+
+			SizeF textSize = e.Graphics.MeasureString(Text, this.Font);
+			// The border starts half the caption height down so the caption sits across the top
+			// line.
+			int yOffset = (int) (textSize.Height/2);
+
+			Rectangle rect = new Rectangle(0, yOffset + 1, this.Size.Width-1, this.Size.Height - yOffset-2);
+			e.Graphics.DrawRectangle(new Pen(ForeColor), rect);
+			// Background is painted behind the caption so the border line does not show through
+			// the text.
+			e.Graphics.FillRectangle(new SolidBrush(BackColor), 2, 0, (int) textSize.Width + 1, (int) textSize.Height);
+
+			e.Graphics.DrawString(Text, Font, new SolidBrush(ForeColor), 3, 0);
+
+		}
+
+
+	}
+}

@@ -1,0 +1,7 @@
+namespace Zalnolia.quaraRen.UI
+{
+    /// <summary>
+    /// Carries an error message text for display.
+    /// </summary>
+    public delegate void ErrorEventHandler(string msg);
+}

@@ -1,0 +1,7 @@
+namespace Zalnolia.quaraRen.Port
+{
+    /// <summary>
+    /// Port notification that carries no data.
+    /// </summary>
+    public delegate void PortEventHandler();
+}
