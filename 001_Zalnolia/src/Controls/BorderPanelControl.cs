@@ -1,12 +1,39 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-using AlvaRia.TMR.Manager;
-
-namespace Zalnolia.quaraRen.UI
+namespace Zalnolia.Controls
 {
 	public class BorderPanelControl : ScrollableControl
 	{
+		// get or set the caption drawn across the top line
+		public string FrameText
+		{
+			get
+			{
+				return Text;
+			}
+
+			set
+			{
+				Text = value;
+				Invalidate();
+			}
+		}
+
+		// get or set the font of the caption
+		public Font FrameFont
+		{
+			get
+			{
+				return Font;
+			}
+
+			set
+			{
+				Font = value;
+			}
+		}
+
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			base.OnPaint (e);
