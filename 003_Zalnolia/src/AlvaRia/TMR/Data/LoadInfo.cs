@@ -226,6 +226,15 @@ namespace AlvaRia.TMR.Data
         /// </summary>
         public void Write()
         {
+            Write(new List<PenConfig>());
+        }
+
+        /// <summary>
+        /// The same record followed by one Pen element per pen (PenName, TargetNumberCows,
+        /// ActualNumberCows, AmountFed).
+        /// </summary>
+        public void Write(List<PenConfig> pens)
+        {
             string strFile = GetLoadName();
 
             XmlDocument xmlDoc = new XmlDocument();
@@ -251,6 +260,10 @@ namespace AlvaRia.TMR.Data
                 // The transition is stored as its integer value, so reordering the enum changes
                 // what older files mean.
                 XmlHelper.CreateNode(node, "TypeTransition", (int)info.TypeTransition);
+            }
+            foreach (PenConfig pen in pens)
+            {
+                pen.Write(XmlHelper.CreateNode(root, "Pen"));
             }
             xmlDoc.Save(strFile);
         }

@@ -40,7 +40,7 @@ namespace Zalnolia.quaraRen.Commands
 		public override byte[] Marshal()
 		{
 			// A read sends only the drop address.
-			if(CommandId == (byte)SMCommand.ReadData)
+			if(CommandId == Protocol.ISACProtocol.STATE_MACHINE_READING)
 				return Marshal(DropAddress);
 			
 			return Marshal(DropAddress, Value);

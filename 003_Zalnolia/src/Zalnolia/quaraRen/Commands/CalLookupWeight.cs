@@ -1,6 +1,5 @@
 using Zalnolia.quaraRen.Util;
 using Zalnolia.quaraRen.Data;
-using Zalnolia.quaraRen.Comm;
 using AlvaRia.TMR.Manager;
 
 namespace Zalnolia.quaraRen.Commands

@@ -1,6 +1,5 @@
 using Zalnolia.quaraRen.Util;
 using Zalnolia.quaraRen.Data;
-using Zalnolia.quaraRen.Comm;
 using Zalnolia.quaraRen.UI;
 using AlvaRia.TMR.Manager;
 

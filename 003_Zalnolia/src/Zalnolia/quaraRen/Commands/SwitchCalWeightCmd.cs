@@ -64,7 +64,7 @@ namespace Zalnolia.quaraRen.Commands
 		/// </summary>
 		public override byte[] Marshal()
 		{
-			if (CommandId == READ)
+			if (CommandId == READ_COMMAND)
 			{
 				return Marshal(DropAddress);
 			}

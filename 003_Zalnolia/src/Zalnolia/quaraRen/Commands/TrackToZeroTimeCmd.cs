@@ -1,5 +1,3 @@
-using Zalnolia.quaraRen.SMP.Meta;
-using Zalnolia.quaraRen.Commands.Meta;
 using Zalnolia.quaraRen.Util;
 
 namespace Zalnolia.quaraRen.Commands

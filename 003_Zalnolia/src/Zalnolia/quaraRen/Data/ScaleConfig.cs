@@ -40,6 +40,7 @@ namespace Zalnolia.quaraRen.Data
         /// </summary>
         private float m_fConvertion = 1.0F;
         private float m_fGraduation;
+        private bool m_bGraduated;
 
         private float m_fPrimaryDecimalPos;
         private float m_fSecondDecimalPos;
@@ -235,6 +236,16 @@ namespace Zalnolia.quaraRen.Data
         {
             get { return m_fGraduation; }
             set { m_fGraduation = value; }
+        }
+
+        /// <summary>
+        /// True when the indicator shows this scale's weight in graduations (display view bit
+        /// 4 + scale - 1); the weight is then polled graduated.
+        /// </summary>
+        public bool Graduated
+        {
+            get { return m_bGraduated; }
+            set { m_bGraduated = value; }
         }
 
         public bool View

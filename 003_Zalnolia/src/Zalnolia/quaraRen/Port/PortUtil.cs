@@ -4,6 +4,11 @@ using Zalnolia.quaraRen.Exceptions;
 
 namespace Zalnolia.quaraRen.Port
 {
+	/// <summary>
+	/// Signature for port notifications that carry no arguments.
+	/// </summary>
+	public delegate void PortEventHandler();
+
 	public class PortUtil
 	{
 		/// <summary>

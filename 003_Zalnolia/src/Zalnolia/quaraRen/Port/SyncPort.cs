@@ -1,7 +1,6 @@
 using System;
 using Zalnolia.quaraRen.Data;
 using Zalnolia.quaraRen.Exceptions;
-using Zalnolia.quaraRen.Kernel;
 using Zalnolia.quaraRen.Protocol;
 using Zalnolia.quaraRen.Commands;
 using Zalnolia.quaraRen.Util;

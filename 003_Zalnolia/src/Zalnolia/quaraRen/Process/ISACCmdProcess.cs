@@ -6,7 +6,7 @@ using Zalnolia.quaraRen.Commands;
 using Zalnolia.quaraRen.Exceptions;
 using Zalnolia.quaraRen.Protocol;
 using Zalnolia.quaraRen.Port;
-using Zalnolia.quaraRen.Data.Setpoints;
+using static Zalnolia.quaraRen.Data.Setpoints;
 using AlvaRia.TMR.Manager;
 
 namespace Zalnolia.quaraRen.Process
@@ -37,6 +37,24 @@ namespace Zalnolia.quaraRen.Process
             {
                 return false;
             }
+        }
+
+        /// <summary>
+        /// Opens the port and lets any failure through to the caller. The parent control is not
+        /// needed: this port raises its replies on its own thread.
+        /// </summary>
+        public void Init(System.Windows.Forms.Control parent, PortConfig port)
+        {
+            m_SerialPort.Open(port);
+        }
+
+        /// <summary>
+        /// Checks that the device answers on the opened port, the way a port is tried by reading
+        /// scale 1's cell assignment; a timeout or an unexpected reply throws.
+        /// </summary>
+        public void ExecuteTestCmd()
+        {
+            ReadCellAssignment(1);
         }
 
         /// <summary>
@@ -388,6 +406,18 @@ namespace Zalnolia.quaraRen.Process
             return cmd.CalLookupMv;
         }
 
+        public void WriteCalLookupWeight(byte scale, byte point, float weight)
+        {
+            CalLookupWeight cmd = new CalLookupWeight(scale, point, AccessMode.WRITE, AppManager.WeighManager.ISACConfig.DropAddress);
+            cmd.Weight = weight;
+            ExecuteCmd(cmd, 1500);
+        }
+
+        public void WriteCalLookupMv(byte scale, byte point, float mv)
+        {
+            ExecuteCmd(new CalLookupMVCmd(scale, point, mv, AccessMode.WRITE, AppManager.WeighManager.ISACConfig.DropAddress), 1500);
+        }
+
         public float ReadScaleMv(byte scale)
         {
             ScaleMvCmd cmd = new ScaleMvCmd(scale, AccessMode.READ, AppManager.WeighManager.ISACConfig.DropAddress);
@@ -553,6 +583,29 @@ namespace Zalnolia.quaraRen.Process
             WeightGrossCmd cmd = new WeightGrossCmd(scale, AccessMode.READ, AppManager.WeighManager.ISACConfig.DropAddress);
             ExecuteCmd(cmd, 1500);
             return cmd.Weight;
+        }
+
+        public float ReadGrossGraduated(byte scale)
+        {
+            return Graduate(scale, ReadWeightGross(scale));
+        }
+
+        public float ReadNetGraduated(byte scale)
+        {
+            return Graduate(scale, ReadWeightNet(scale));
+        }
+
+        /// <summary>
+        /// Rounds the weight to the scale's graduation and gives it in display counts: the decimal
+        /// point is moved PrimaryDecimalPos places right, which the caller moves back.
+        /// </summary>
+        private float Graduate(byte scale, float weight)
+        {
+            ScaleConfig config = AppManager.WeighManager.ScaleConfigs[scale - 1];
+            if (config.Graduation > 0)
+                weight = (float)Math.Round(weight / config.Graduation) * config.Graduation;
+            for (int i = 0; i < config.PrimaryDecimalPos; i++) weight *= 10;
+            return (float)Math.Round(weight);
         }
 #region Analog Outputs
         public void SetAnalogFunction(byte function)

@@ -1,5 +1,4 @@
 using Zalnolia.quaraRen.Util;
-using AlvaRia.TMR.Config;
 using AlvaRia.TMR.Data;
 using System.Xml;
 

@@ -1,6 +1,5 @@
 using System.IO;
 using System.Reflection;
-using AlvaRia.TMR.RationMgr;
 
 namespace AlvaRia.TMR.Manager
 {

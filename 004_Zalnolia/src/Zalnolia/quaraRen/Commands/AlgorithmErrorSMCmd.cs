@@ -1,6 +1,5 @@
 namespace Zalnolia.quaraRen.Commands
 {
-    using Zalnolia.quaraRen.Commands.STRUCT;
     using Zalnolia.quaraRen.Util;
 
     /// <summary>

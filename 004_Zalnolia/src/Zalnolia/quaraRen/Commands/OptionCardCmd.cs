@@ -1,7 +1,5 @@
 using System;
 
-using Zalnolia.quaraRen.InstrumentProtocol;
-using Zalnolia.quaraRen.InstrumentProtocol.MT_2030;
 using Zalnolia.quaraRen.Util;
 
 namespace Zalnolia.quaraRen.Commands
@@ -41,7 +39,7 @@ namespace Zalnolia.quaraRen.Commands
         /// </summary>
         public override byte[] Marshal()
         {
-            if (this.CommandId == AccessMode.READ)
+            if (this.CommandId == READ_COMMAND)
             {
                 return Marshal(DropAddress);
             }

@@ -6,6 +6,11 @@ using Zalnolia.quaraRen.Exceptions;
 
 namespace Zalnolia.quaraRen.Port
 {
+    /// <summary>
+    /// Port notification that carries no data.
+    /// </summary>
+    public delegate void PortEventHandler();
+
     public class PortUtil
     {
         /// <summary>

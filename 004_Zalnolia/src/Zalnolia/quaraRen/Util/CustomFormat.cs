@@ -75,7 +75,7 @@ namespace Zalnolia.quaraRen.Util
       if (!bWeighMode) // re use the weight control
         return retVal;
 
-      if (config.ScaleMode == ScaleMode.ScaleNetMode)
+      if (config.ScaleMode == ScaleMode.WEIGH_NET)
         retVal += " N"; 
       else
         retVal += " G";
