@@ -10,8 +10,6 @@ using AlvaRia.TMR.Manager;
 
 using Zalnolia.quaraRen.Data;
 using Zalnolia.quaraRen.Process;
-using Zalnolia.quaraRen.Process.DataAccess;
-using Zalnolia.quaraRen.Process.State;
 
 
 namespace Zalnolia.quaraRen.UI
