@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Zalnolia.quaraRen;
 using Zalnolia.Controls;
 using Zalnolia.quaraRen.Data;
-using Zalnolia.quaraRen.Framework;
 using AlvaRia.TMR.Manager;
 
 namespace Zalnolia.quaraRen.UI
@@ -397,7 +396,7 @@ namespace Zalnolia.quaraRen.UI
                 DisplayISACConfig(m_ISACConfig);
             }
             catch (Exception ex) { RaiseStatusChangedEvent(this, ex.Message); }
-            finally { AppManager.WeighManager.WeighAccessTimer.Start(250); }
+            finally { AppManager.WeighManager.WeighAccessTimer.Resume(250); }
 		}
 
 		private void btnSave_Click(object sender, System.EventArgs e)
@@ -440,9 +439,9 @@ namespace Zalnolia.quaraRen.UI
             try
             {
                 ResetISACFrm reset = new ResetISACFrm("If ISAC has a Bluetooth option board resetting ISAC is required to for the board to inherit a new name");
-                // The device is reset only when the dialog returns DialogResult.None. Any other
+                // The device is reset only when the Reset button closed the dialog. Any other
                 // result skips the reset.
-                if (reset.ShowMyDialog() == DialogResult.None)
+                if (reset.ShowMyDialog() == ResetISACFrm.ModalResult.RESET)
                     AppManager.WeighManager.ISACProcess.ResetISAC();
             }
             catch (Exception ex) { RaiseStatusChangedEvent(this, ex.Message); }
@@ -479,7 +478,7 @@ namespace Zalnolia.quaraRen.UI
                 txtHide.Focus();
             }
             catch (Exception ex) { RaiseStatusChangedEvent(this, ex.Message); }
-            finally { AppManager.WeighManager.WeighAccessTimer.Start(250); }
+            finally { AppManager.WeighManager.WeighAccessTimer.Resume(250); }
         }
 		private void DisplayISACConfig(ISACConfig config)
 		{
@@ -536,7 +535,7 @@ namespace Zalnolia.quaraRen.UI
                 RaiseStatusChangedEvent(this, ex.Message);
                 return false;
             }
-            finally { AppManager.WeighManager.WeighAccessTimer.Start(250); }
+            finally { AppManager.WeighManager.WeighAccessTimer.Resume(250); }
 		}
 
         private void menuItemStore_Click(object sender, EventArgs e)

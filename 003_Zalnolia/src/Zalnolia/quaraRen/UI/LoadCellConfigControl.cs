@@ -113,14 +113,14 @@ namespace Zalnolia.quaraRen.UI
             }
             finally
             {
-                AppManager.WeighManager.WeighAccessTimer.Start(250);
+                AppManager.WeighManager.WeighAccessTimer.Resume(250);
             }
         }
 
         private void ResetISAC()
         {
             ResetISACFrm frm = new ResetISACFrm("For the load cell gain change to be effected this ISAC must be reset.");
-            if (frm.ShowMyDialog() == DialogResult.None)
+            if (frm.ShowMyDialog() == ResetISACFrm.ModalResult.RESET)
             {
                 AppManager.WeighManager.ISACProcess.ResetISAC();
             }
@@ -244,7 +244,7 @@ namespace Zalnolia.quaraRen.UI
             }
             finally
             {
-                AppManager.WeighManager.WeighAccessTimer.Start(250);
+                AppManager.WeighManager.WeighAccessTimer.Resume(250);
             }
         }
 
@@ -593,7 +593,7 @@ namespace Zalnolia.quaraRen.UI
             }
             finally
             {
-                AppManager.WeighManager.WeighAccessTimer.Start(250);
+                AppManager.WeighManager.WeighAccessTimer.Resume(250);
             }
         }
 
@@ -622,7 +622,7 @@ namespace Zalnolia.quaraRen.UI
             }
             finally
             {
-                AppManager.WeighManager.WeighAccessTimer.Start(250);
+                AppManager.WeighManager.WeighAccessTimer.Resume(250);
             }
         }
 

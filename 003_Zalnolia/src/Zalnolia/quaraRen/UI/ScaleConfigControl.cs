@@ -1,13 +1,9 @@
 using System;
 using System.Windows.Forms;
 using AlvaRia.TMR.Manager;
-using Zalnolia.ISAC;
-using Zalnolia.ISAC.Device;
 using Zalnolia.quaraRen.Data;
 using Zalnolia.Controls;
 using Zalnolia.quaraRen.UI;
-using CustomControls.ControlClasses;
-using AlvaRia.TMR.UI.Controls;
 using AlvaRia.TMR.Data;
 
 namespace Zalnolia.quaraRen.UI
@@ -58,7 +54,7 @@ namespace Zalnolia.quaraRen.UI
             }
             finally
             {
-                AppManager.WeighManager.WeighAccessTimer.Start(250);
+                AppManager.WeighManager.WeighAccessTimer.Resume(250);
             }
         }
 
@@ -212,7 +208,7 @@ namespace Zalnolia.quaraRen.UI
             }   // try-catch
             finally
             {
-                AppManager.WeighManager.WeighAccessTimer.Start(250);
+                AppManager.WeighManager.WeighAccessTimer.Resume(250);
             }
         }
 

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using AlvaRia.TMR.Manager;
 using Zalnolia.Controls;
 using Zalnolia.quaraRen.Data;
-using Zalnolia.quaraRen.ISAC;
 using Zalnolia.Controls.Input;
 
 namespace Zalnolia.quaraRen.UI
@@ -205,9 +204,10 @@ namespace Zalnolia.quaraRen.UI
             scale.Graduation = ParseFloat(graduation, scale.Graduation);
             scale.View = bChecked;
             scale.Graduated = graduated;
-            // The raw combo texts are passed here, not the "[None]"-mapped values, so the
-            // conversion is keyed by the displayed names.
-            m_UnitController.SetConversion(priUnit, SecUnit, scale.Convertion);
+            // The conversion is keyed by the displayed names and kept only between two units:
+            // "[None]" is no unit, and its brackets cannot name an attribute of the unit file.
+            if (scale.PrimaryUnit != String.Empty && scale.SecondUnit != String.Empty)
+                m_UnitController.SetConversion(priUnit, SecUnit, scale.Convertion);
         }
 
         private void UpdateScaleConfigs()

@@ -3,8 +3,6 @@ using System.Drawing;
 using Microsoft.WindowsCE.Forms;
 using Zalnolia.quaraRen.Data;
 using System.Windows.Forms;
-using Zalnolia.quaraRen.IO;
-using Zalnolia.DeviceOp.Scale;
 using Zalnolia.Controls;
 using AlvaRia.TMR.Manager;
 
