@@ -114,14 +114,14 @@ namespace AlvaRia.TMR.UI
             this.btnSend.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btnSend.BackColor = System.Drawing.Color.Silver;
             this.btnSend.HoverColor = System.Drawing.Color.DarkOrange;
-            this.btnSend.Location = new System.Drawing.Point(81, 220);
+            this.btnSend.Location = new System.Drawing.Point(81, 205);
             this.btnSend.Size = new System.Drawing.Size(76, 39);
             this.btnSend.Text = "Send";
             this.btnSend.Click += new System.EventHandler(this.btnSend_Click);
             this.btnClose.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btnClose.BackColor = System.Drawing.Color.Silver;
             this.btnClose.HoverColor = System.Drawing.Color.DarkOrange;
-            this.btnClose.Location = new System.Drawing.Point(160, 220);
+            this.btnClose.Location = new System.Drawing.Point(160, 205);
             this.btnClose.Size = new System.Drawing.Size(76, 39);
             this.btnClose.Text = "Close";
             this.btnClose.Click += new System.EventHandler(this.btnClose_Click);

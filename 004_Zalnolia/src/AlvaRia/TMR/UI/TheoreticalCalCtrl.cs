@@ -217,14 +217,14 @@ namespace AlvaRia.TMR.UI
 			this.btnCalibrate.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
 			this.btnCalibrate.BackColor = System.Drawing.Color.Silver;
 			this.btnCalibrate.HoverColor = System.Drawing.Color.DarkOrange;
-			this.btnCalibrate.Location = new System.Drawing.Point(81, 220);
+			this.btnCalibrate.Location = new System.Drawing.Point(81, 205);
 			this.btnCalibrate.Size = new System.Drawing.Size(76, 39);
 			this.btnCalibrate.Text = "Calibrate";
 			this.btnCalibrate.Click += new System.EventHandler(this.btnCalibrate_Click);
 			this.btnClose.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
 			this.btnClose.BackColor = System.Drawing.Color.Silver;
 			this.btnClose.HoverColor = System.Drawing.Color.DarkOrange;
-			this.btnClose.Location = new System.Drawing.Point(160, 220);
+			this.btnClose.Location = new System.Drawing.Point(160, 205);
 			this.btnClose.Size = new System.Drawing.Size(76, 39);
 			this.btnClose.Text = "Close";
 			this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
