@@ -115,7 +115,7 @@ namespace AlvaRia.TMR.UI
             this.lblStatus.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
             this.lblStatus.Location = new System.Drawing.Point(3, 174);
-            this.lblStatus.Size = new System.Drawing.Size(233, 40);
+            this.lblStatus.Size = new System.Drawing.Size(233, 28);
             this.btnRefresh.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btnRefresh.BackColor = System.Drawing.Color.Silver;
             this.btnRefresh.HoverColor = System.Drawing.Color.DarkOrange;
