@@ -98,7 +98,7 @@ public class NavigatorTests : IDisposable
                 frm.Show();
                 Application.DoEvents();
                 var status = (Control)Field(frm, "myStatusBar");
-                Assert.Equal("1 ", ((Label)Field(ctrl, "lblCellList")).Text);
+                Assert.Equal("1", ((Label)Field(ctrl, "lblCellList")).Text);
 
                 ((Control)Field(ctrl, "txtCapacity")).Text = "5000";
                 ((Control)Field(ctrl, "txtSensitivity")).Text = "x";

@@ -76,7 +76,10 @@ namespace AlvaRia.TMR.UI
 						AppManager.WeighManager.ISACProcess.ReadCell(cell);
 						txtCapacity.Text = cell.Capacity.ToString();
 						txtSensitivity.Text = cell.mV.ToString();
-						lblCellList.Text = i.ToString() + " " + lblCellList.Text;
+						if (lblCellList.Text == string.Empty)
+							lblCellList.Text = i.ToString();
+						else
+							lblCellList.Text = i.ToString() + ", " + lblCellList.Text;
 					}
 				}
 			}
