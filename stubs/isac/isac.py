@@ -8,8 +8,12 @@ Register writes (0x41) are stored and ACKed; reads (0x42) are echoed with the st
 spaces by default, CellAssignment 0xF9 = 1). State machine (0x43 write, 0x44 read): 0 start/stop,
 1 algorithm, 2 state, 3..6 values, 7 error code; writing 1 to register 0 runs the algorithm at once
 and leaves 0 in register 0 and 0x80 (OK) in register 7. Zero (algorithm 2) re-zeroes the gross of
-scale value1 + 1, tare (algorithm 9) takes its gross as tare; the others (calibrations, reset) only
-finish OK. Gross = load - zero, net = gross - tare + ContentTare; WeightStatus is 0x10 for one second after a load change, else 8.
+scale value1 + 1, tare (algorithm 9) takes its gross as tare; linear calibration (algorithm 1) clears
+that scale's calibration points in state 0 and stores (value1, scale mV) as its next point in state 4;
+the others (trim calibration, reset) only finish OK. Gross = load - zero, net = gross - tare +
+ContentTare; WeightStatus is 0x10 for one second after a load change, else 8. A cell carries an equal
+share of each scale it is assigned to: raw mV = load share * MV_PER_LOAD, corrected = raw * trim factor
+(default 1), cell gross = gross share; scale mV = load * MV_PER_LOAD.
 Replies carry the drop address of the request.
 
 Standard input, one command a line:
@@ -35,6 +39,9 @@ ISAC_WRITE, ISAC_READ, SM_WRITE, SM_READ = 0x41, 0x42, 0x43, 0x44
 SETTLE = 1.0  # seconds the weight status reports motion after a load change
 
 GROSS, NET, STATUS, CONTENT_TARE, CELL_ASSIGNMENT = 0x3D, 0x41, 0x94, 0xD3, 0xF9
+CAL_MV, CAL_WEIGHT, RAW_CELL, CORRECTED_CELL, TRIM_FACTOR, CELL_GROSS, SCALE_MV = 0x15, 0x29, 0xA9, 0xC3, 0xF5, 0xFD, 0x10B
+MV_PER_LOAD = 0.001  # millivolts a cell gives per unit of load
+UNUSED = -3.4028234663852886e38  # float.MinValue: a calibration point not in use
 
 
 def crc16(data):
@@ -121,6 +128,10 @@ def default_value(address):
         return encode_string("", kind)
     if address == CELL_ASSIGNMENT:
         return encode_int(1, 2)  # scale 1 is assigned to cell 1
+    if in_range(address, CAL_WEIGHT, 20):
+        return encode_float(UNUSED)
+    if in_range(address, TRIM_FACTOR):
+        return encode_float(1.0)
     return encode_int(0, {"b": 2, "w": 3}.get(kind, 5))
 
 
@@ -133,11 +144,30 @@ class Isac:
         self.tare = [0.0] * 5
         self.changed = [0.0] * 5
         self.naks = {}  # (write command, address) -> error code
+        self.cal_scale = 0  # scale of the running linear calibration
 
     def gross(self, scale):
         return self.load[scale] - self.zero[scale]
 
+    def cell_share(self, cell, per_scale):
+        total = 0.0
+        for scale in range(1, 5):
+            cells = decode_byte(self.registers.get(CELL_ASSIGNMENT + scale - 1, default_value(CELL_ASSIGNMENT + scale - 1)))
+            if cells & (1 << (cell - 1)):
+                total += per_scale(scale) / bin(cells).count("1")
+        return total
+
     def read_value(self, address):
+        if in_range(address, RAW_CELL) or in_range(address, CORRECTED_CELL):
+            cell = (address - RAW_CELL if address < CORRECTED_CELL else address - CORRECTED_CELL) + 1
+            mv = self.cell_share(cell, lambda scale: self.load[scale]) * MV_PER_LOAD
+            if address >= CORRECTED_CELL:
+                mv *= decode_float(self.read_value(TRIM_FACTOR + cell - 1))
+            return encode_float(mv)
+        if in_range(address, CELL_GROSS):
+            return encode_float(self.cell_share(address - CELL_GROSS + 1, self.gross))
+        if in_range(address, SCALE_MV):
+            return encode_float(self.load[address - SCALE_MV + 1] * MV_PER_LOAD)
         if in_range(address, GROSS):
             return encode_float(self.gross(address - GROSS + 1))
         if in_range(address, NET):
@@ -153,14 +183,28 @@ class Isac:
         sm = self.state_machine
         algorithm = decode_byte(sm.get(1, b""))
         state = decode_byte(sm.get(2, b""))
-        scale = int(decode_float(sm.get(3, b""))) + 1
+        value = decode_float(sm.get(3, b""))
+        scale = int(value) + 1
+        code = 0x80
         if 1 <= scale <= 4 and state == 0:
             if algorithm == 2:
                 self.zero[scale] = self.load[scale]
             elif algorithm == 9:
                 self.tare[scale] = self.gross(scale)
+            elif algorithm == 1:
+                self.cal_scale = scale
+                for point in range(5):
+                    self.registers[CAL_WEIGHT + (scale - 1) * 5 + point] = encode_float(UNUSED)
+        if algorithm == 1 and state == 4 and self.cal_scale:
+            first = CAL_WEIGHT + (self.cal_scale - 1) * 5
+            free = [a for a in range(first, first + 5) if decode_float(self.read_value(a)) == UNUSED]
+            if free:
+                self.registers[free[0]] = encode_float(value)
+                self.registers[free[0] - CAL_WEIGHT + CAL_MV] = encode_float(self.load[self.cal_scale] * MV_PER_LOAD)
+            else:
+                code = 0x8C  # calibration tables were full
         sm[0] = encode_int(0, 2)
-        sm[7] = encode_int(0x80, 2)
+        sm[7] = encode_int(code, 2)
 
     def answer(self, frame):
         if len(frame) < 6 or frame[-3:-1] != check_bytes(frame[:-3]):

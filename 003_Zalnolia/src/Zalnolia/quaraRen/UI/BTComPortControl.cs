@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using AlvaRia.TMR.Manager;
 using Zalnolia.quaraRen.Port;
+using Zalnolia.Controls;
 
 namespace Zalnolia.quaraRen.UI
 {

@@ -1,3 +1,4 @@
+using Zalnolia.Controls;
 namespace Zalnolia.quaraRen.UI
 {
     public class LoadCellControl : System.Windows.Forms.UserControl, quaraRen.Process.IScaleHandler

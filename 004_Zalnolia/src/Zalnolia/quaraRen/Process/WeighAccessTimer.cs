@@ -19,6 +19,7 @@ namespace Zalnolia.quaraRen.Process
 		/// </summary>
 		private System.Threading.ManualResetEvent m_SuspendEvent = new System.Threading.ManualResetEvent(true);
 		private int m_nInterval = 1000;
+		private System.Threading.Thread m_Worker;
 		private WeighChangedHandler m_eOnWeighChanged;
 		private ErrorInfoHandler m_eOnErrorInfo;
 
@@ -44,8 +45,13 @@ namespace Zalnolia.quaraRen.Process
 			m_SuspendEvent.Set();
 
 			m_nInterval = interval;
+			// One polling thread: the screens restart polling with Start after a Suspend, and a
+			// second thread would share the port with the first.
+			if (m_Worker != null && m_Worker.IsAlive)
+				return;
 			System.Threading.ThreadStart func = new System.Threading.ThreadStart(StartTimer);
 			System.Threading.Thread newThread = new System.Threading.Thread(func);
+			m_Worker = newThread;
 			newThread.IsBackground = true;
 			newThread.Start();
 		}
@@ -58,10 +64,12 @@ namespace Zalnolia.quaraRen.Process
 
 		public void Suspend()
 		{
+			// Stops the next read first, then waits for one in progress.
+			m_SuspendEvent.Reset();
 			while (!AlvaRia.TMR.Manager.AppManager.AppClosed)
 			{
 				// Suspend waits until the worker has set m_ReleaseEvent after a finished read or a
-				// caught error, so a suspend does not take effect in the middle of a cycle. The UI
+				// caught error, so a suspend does not take effect in the middle of a read. The UI
 				// message pump keeps running while it waits.
 				if (m_ReleaseEvent.WaitOne(250, false) == true)
 				{
@@ -172,7 +180,13 @@ namespace Zalnolia.quaraRen.Process
 				// zero.
 				Data.ScaleConfig config = AlvaRia.TMR.Manager.AppManager.WeighManager.ScaleConfigs[scale - 1];
 
-				// Read data
+				// Read data; a Suspend waits until this read is done, one made before it ends the cycle
+				m_ReleaseEvent.Reset();
+				if (!m_SuspendEvent.WaitOne(0, false))
+				{
+					m_ReleaseEvent.Set();
+					return;
+				}
 				float weight = 0;
 				if (config.Graduated == true)
 				{
@@ -193,6 +207,7 @@ namespace Zalnolia.quaraRen.Process
 				}
 
 				config.Weigh = weight;
+				m_ReleaseEvent.Set();
 				// Invoke blocks the worker until the UI thread has handled the weight, so Parent
 				// must be set and its handle created before Start.
 				Parent.Invoke(new WeighChangedHandler(RaiseWeighChanged), scale, weight);

@@ -80,6 +80,8 @@ namespace Zalnolia.quaraRen.UI
 			// child control initialization
 			BaseUserControl c = pnlContent.Controls[0] as BaseUserControl;
 			if (c != null)c.Initialize();
+			IFormEvents events = pnlContent.Controls[0] as IFormEvents;
+			if (events != null)events.OnLoading(this, e);
 
 			// statusbar events
 			AppManager.WeighManager.StartStopEvent += new ISACEventHandler(OnISACConnected);
@@ -131,6 +133,11 @@ namespace Zalnolia.quaraRen.UI
         /// </summary>
         protected override void OnClosing(CancelEventArgs e)
         {
+            // a hosted screen may keep the form open (a calibration still running)
+            IFormEvents events = pnlContent.Controls[0] as IFormEvents;
+            if (events != null)events.OnClosing(this, e);
+            if (e.Cancel) return;
+
             // statusbar events
             AppManager.WeighManager.StartStopEvent -= new ISACEventHandler(OnISACConnected);
             AppManager.WeighManager.WeighAccessTimer.OnError -= new ErrorInfoHandler(OneWeighError);
