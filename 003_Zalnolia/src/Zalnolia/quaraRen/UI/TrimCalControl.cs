@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Zalnolia.quaraRen.Protocol;
 using Zalnolia.quaraRen.Data;
 using Zalnolia.quaraRen.Exceptions;
-using Zalnolia.Serial;
 
 using AlvaRia.TMR.Manager;
 using AlvaRia.TMR.Data;
@@ -435,7 +434,7 @@ namespace Zalnolia.quaraRen.UI
             ProtocolException pe = ex as ProtocolException;
 
             // handle error code
-            if (pe != null && pe.Code == (byte)NAK.HOST_FUNC_UNSTABLE)
+            if (pe != null && pe.Code == 0x8D)
             {
                 // restore the weigh position
                 if (m_nPos > 0)
@@ -722,7 +721,7 @@ namespace Zalnolia.quaraRen.UI
                 }
 
                 //set up calibration timer.
-                AppManager.WeighManager.ISACProcess.SetAlgorithmState((byte)AlgorithmStatus.TRIM_CAL);
+                AppManager.WeighManager.ISACProcess.SetAlgorithmState(12);
                 AppManager.WeighManager.ISACProcess.StartAlgorithm();
             }
             catch (Exception ex)
