@@ -110,7 +110,7 @@ public class NavigatorTests : IDisposable
                 isac.Send("nak sm 0 0x98");
                 Click(ctrl, "btnCalibrate_Click");
                 Assert.Equal("Unexpected response is received.", status.Text);
-                Assert.Equal(0f, weigh.ISACProcess.ReadCalLookupWeight(1, 2));
+                Assert.Equal(float.MinValue, weigh.ISACProcess.ReadCalLookupWeight(1, 2));
 
                 Click(ctrl, "btnCalibrate_Click");
                 Assert.Equal("Finish", status.Text);
