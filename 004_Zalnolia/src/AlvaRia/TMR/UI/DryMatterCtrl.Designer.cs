@@ -38,6 +38,7 @@ namespace AlvaRia.TMR.UI
       this.btnDown = new Zalnolia.Controls.ImageButtom();
       this.btnUp = new Zalnolia.Controls.ImageButtom();
       this.btnChange = new Zalnolia.Controls.ImageButtom();
+      this.btnClose = new Zalnolia.Controls.ImageButtom();
       this.SuspendLayout();
       // 
       // myBindingSource
@@ -123,6 +124,19 @@ namespace AlvaRia.TMR.UI
       this.btnChange.Text = "Change";
       this.btnChange.Click += new System.EventHandler(this.btnChange_Click);
       // 
+      // btnClose
+      // 
+      this.btnClose.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+      this.btnClose.BackColor = System.Drawing.Color.Silver;
+      this.btnClose.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular);
+      this.btnClose.HoverColor = System.Drawing.Color.DarkOrange;
+      this.btnClose.Location = new System.Drawing.Point(3, 213);
+      this.btnClose.Name = "btnClose";
+      this.btnClose.Size = new System.Drawing.Size(76, 44);
+      this.btnClose.TabIndex = 14;
+      this.btnClose.Text = "Close";
+      this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
+      // 
       // DryMatterCtrl
       // 
       this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
@@ -131,6 +145,7 @@ namespace AlvaRia.TMR.UI
       this.Controls.Add(this.btnDown);
       this.Controls.Add(this.btnUp);
       this.Controls.Add(this.btnChange);
+      this.Controls.Add(this.btnClose);
       this.Controls.Add(this.grdPens);
       this.Name = "DryMatterCtrl";
       this.Size = new System.Drawing.Size(240, 265);
@@ -149,5 +164,6 @@ namespace AlvaRia.TMR.UI
     private Zalnolia.Controls.ImageButtom btnDown;
     private Zalnolia.Controls.ImageButtom btnUp;
     private Zalnolia.Controls.ImageButtom btnChange;
+    private Zalnolia.Controls.ImageButtom btnClose;
   }
 }

@@ -109,8 +109,7 @@ namespace AlvaRia.TMR.UI
       DisplayForm dspForm = new DisplayForm(ctrl, "Input Number");
       if (dspForm.ShowDialog() == DialogResult.OK)
       {
-        // The entered number is truncated to a whole number, so 12.7 is stored as 12.
-        fValue = (int)ctrl.Number;
+        fValue = ctrl.Number;
         grdPens[grdPens.CurrentRowIndex, 2] = fValue;
       }
     }

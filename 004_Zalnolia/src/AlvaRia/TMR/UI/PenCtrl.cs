@@ -30,6 +30,7 @@ namespace AlvaRia.TMR.UI
         private ImageButtom btnChange;
         private ImageButtom btnDown;
         private ImageButtom btnUp;
+        private ImageButtom btnClose;
 
         public PenCtrl()
         {
@@ -141,6 +142,7 @@ namespace AlvaRia.TMR.UI
             this.btnDown = new ImageButtom();
             this.btnUp = new ImageButtom();
             this.btnChange = new ImageButtom();
+            this.btnClose = new ImageButtom();
             base.SuspendLayout();
             this.styleGrid.GridColumnStyles.Add(this.colPenName);
             this.styleGrid.GridColumnStyles.Add(this.colNumberAnimals);
@@ -197,12 +199,23 @@ namespace AlvaRia.TMR.UI
             this.btnChange.TabIndex = 10;
             this.btnChange.Text = "Change";
             this.btnChange.Click += new EventHandler(this.btnChange_Click);
+            this.btnClose.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            this.btnClose.BackColor = Color.Silver;
+            this.btnClose.Font = new Font("Tahoma", 8.25f, FontStyle.Regular);
+            this.btnClose.HoverColor = Color.DarkOrange;
+            this.btnClose.Location = new Point(3, 210);
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new Size(0x4c, 0x2c);
+            this.btnClose.TabIndex = 10;
+            this.btnClose.Text = "Close";
+            this.btnClose.Click += new EventHandler(this.btnClose_Click);
             base.AutoScaleDimensions = new SizeF(96f, 96f);
             base.AutoScaleMode = AutoScaleMode.Dpi;
             this.BackColor = Color.Gainsboro;
             base.Controls.Add(this.btnDown);
             base.Controls.Add(this.btnUp);
             base.Controls.Add(this.btnChange);
+            base.Controls.Add(this.btnClose);
             base.Controls.Add(this.grdPens);
             base.Name = "PenCtrl";
             base.Size = new Size(240, 0x109);

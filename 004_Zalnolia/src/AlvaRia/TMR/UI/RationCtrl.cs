@@ -317,7 +317,7 @@ namespace AlvaRia.TMR.UI
 		
 		private void DisplayWeigh(float weight)
 		{
-			lblWeigh.Text = DisplayFormat.Format(weight, AppManager.WeighManager.SelectedScale.PrimaryDecimalPos, AppManager.WeighManager.SelectedScale.NumberLenght, "");
+			lblWeigh.Text = Zalnolia.quaraRen.Util.CustomFormat.Format(weight, AppManager.WeighManager.SelectedScale.PrimaryDecimalPos, AppManager.WeighManager.SelectedScale.NumberLenght, "");
 		}
 		private bool LoadIngredient()
 		{
@@ -812,7 +812,8 @@ namespace AlvaRia.TMR.UI
 		    this.lblWeigh.ForeColor = System.Drawing.Color.Red;
 		    this.lblWeigh.Location = new System.Drawing.Point(-10, 21);
 		    this.lblWeigh.Name = "lblWeigh";
-		    this.lblWeigh.Size = new System.Drawing.Size(249, 49);
+		    // one line of the 36 pt font is 58 px high; Mono's WinForms draws no line that doesn't fit
+		    this.lblWeigh.Size = new System.Drawing.Size(249, 58);
 		    this.lblWeigh.Text = "1234567890123456";
 		    this.lblWeigh.TextAlign = System.Drawing.ContentAlignment.TopRight;
 		    // 
