@@ -211,4 +211,36 @@ public class NavigatorTests : IDisposable
             File.Move(url + ".off", url);
         }
     }
+    [Fact]
+    public void NavigatorOpensARationsFileIntoTheRationControl()
+    {
+        string file = Path.Combine(RationConfig.Folder, "Heifers.xml");
+        string bad = Path.Combine(RationConfig.Folder, "Bad.xml");
+        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/tmrapp/data/Heifers.xml"), file);
+        File.WriteAllText(bad, "<Rations>");
+        try
+        {
+            var ration = new RationCtrl();
+            var ctrl = new OpenRationCtrl(ration);
+            Form frm = Show(ctrl, "Open Ration");
+            var list = (ListBox)Field(ctrl, "lstFiles");
+            Assert.Equal(new object[] { "Bad.xml", "Heifers.xml", "Rations.xml" }, new object[] { list.Items[0], list.Items[1], list.Items[2] });
+            Click(ctrl, "btnOpen_Click");
+            Assert.Equal("Select a rations file.", Status(ctrl));
+            list.SelectedIndex = 0;
+            Click(ctrl, "btnOpen_Click");
+            Assert.Equal("Error in loading ration!", Status(ctrl));
+
+            list.SelectedIndex = 1;
+            Click(ctrl, "btnOpen_Click");
+            Assert.Equal("Heifers", ((Control)Field(ration, "txtRation")).Text);
+            Assert.False(frm.Visible);
+        }
+        finally
+        {
+            File.Delete(file);
+            File.Delete(bad);
+            AppManager.RationManager.Load();
+        }
+    }
 }
