@@ -2,10 +2,8 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Zalnolia.quaraRen.Kernel;
 using Zalnolia.quaraRen.Data;
 using Zalnolia.quaraRen.Exceptions;
-using AlvaRia.TMR.Actions;
 using AlvaRia.TMR.Manager;
 using AlvaRia.TMR.Util;
 
