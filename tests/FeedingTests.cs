@@ -56,7 +56,7 @@ public class FeedingTests : IDisposable
     }
 
     // polling threads end after their round once the program is closed
-    static void StopPolling(Action wait)
+    internal static void StopPolling(Action wait)
     {
         AppManager.AppClosed = true;
         Weigh.WeighAccessTimer.Resume(250);
@@ -115,7 +115,7 @@ public class FeedingTests : IDisposable
     }
 
     // runs each step on the next dialog that opens, from that dialog's loop (a step may open the next dialog)
-    static void Dialogs(Action open, params Action<Form>[] steps)
+    internal static void Dialogs(Action open, params Action<Form>[] steps)
     {
         var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
         int next = 0;

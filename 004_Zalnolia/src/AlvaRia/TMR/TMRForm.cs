@@ -42,6 +42,9 @@ namespace AlvaRia.TMR
         private RationCtrl myRationCtrl;
 		private MenuItem mnuFile;
 		private MenuItem mnuOpenRation;
+		private MenuItem mnuGetRation;
+		private MenuItem mnuSendLoading;
+		private MenuItem mnuSendUnloading;
 		private MenuItem mnuExit;
 		private MenuItem menuItem11;
 		private MenuItem mnuConfigISAC;
@@ -465,6 +468,9 @@ namespace AlvaRia.TMR
 			this.mnuMain = new System.Windows.Forms.MainMenu();
 			this.mnuFile = new System.Windows.Forms.MenuItem();
 			this.mnuOpenRation = new System.Windows.Forms.MenuItem();
+			this.mnuGetRation = new System.Windows.Forms.MenuItem();
+			this.mnuSendLoading = new System.Windows.Forms.MenuItem();
+			this.mnuSendUnloading = new System.Windows.Forms.MenuItem();
 			this.menuItem11 = new System.Windows.Forms.MenuItem();
 			this.mnuExit = new System.Windows.Forms.MenuItem();
 			this.mnuConnect = new System.Windows.Forms.MenuItem();
@@ -502,6 +508,9 @@ namespace AlvaRia.TMR
 			// mnuFile
 			// 
 			this.mnuFile.MenuItems.Add(this.mnuOpenRation);
+			this.mnuFile.MenuItems.Add(this.mnuGetRation);
+			this.mnuFile.MenuItems.Add(this.mnuSendLoading);
+			this.mnuFile.MenuItems.Add(this.mnuSendUnloading);
 			this.mnuFile.MenuItems.Add(this.menuItem11);
 			this.mnuFile.MenuItems.Add(this.mnuExit);
 			this.mnuFile.Text = "File";
@@ -510,6 +519,21 @@ namespace AlvaRia.TMR
 			// 
 			this.mnuOpenRation.Text = "Open Ration";
 			this.mnuOpenRation.Click += new System.EventHandler(this.mnuOpenRation_Click);
+			// 
+			// mnuGetRation
+			// 
+			this.mnuGetRation.Text = "Get Rations from PC";
+			this.mnuGetRation.Click += new System.EventHandler(this.mnuGetRation_Click);
+			// 
+			// mnuSendLoading
+			// 
+			this.mnuSendLoading.Text = "Upload loading file to PC";
+			this.mnuSendLoading.Click += new System.EventHandler(this.mnuSendLoading_Click);
+			// 
+			// mnuSendUnloading
+			// 
+			this.mnuSendUnloading.Text = "Upload unloading file to PC";
+			this.mnuSendUnloading.Click += new System.EventHandler(this.mnuSendUnloading_Click);
 			// 
 			// menuItem11
 			// 
