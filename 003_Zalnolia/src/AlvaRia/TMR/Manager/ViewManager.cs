@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using AlvaRia.TMR.UI;
 using AlvaRia.TMR.Data;
 using Zalnolia.quaraRen.UI;
-using Zalnolia.quaraRen.Comms;
 
 namespace AlvaRia.TMR.Manager
 {
