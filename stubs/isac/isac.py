@@ -16,6 +16,8 @@ Standard input, one command a line:
   <scale> <load>  or  gross <scale> <load>   put a load on scale 1..4 (its gross until a zero)
   nak <addr> [code]  /  nak sm <addr> [code] answer the next access to that register (ISAC or
                                              state machine) with NAK 0x04 and the code (default 0x81)
+  set <addr> <value>                         what the device itself reads in a register, as its
+                                             type holds it (e.g. set 0x98 0x1000, set 0x104 5.02)
   quit  (or end of input)                    stop
 Start: python3 stubs/isac/isac.py [--port N]   (prints a ready line once linked)
 """
@@ -196,6 +198,13 @@ class Isac:
                 raise ValueError("scale must be 1..4")
             self.load[scale] = float(words[1])
             self.changed[scale] = time.monotonic()
+        elif len(words) == 3 and words[0] == "set":
+            address = int(words[1], 0)
+            kind = register_type(address)
+            if kind == "f":
+                self.registers[address] = encode_float(float(words[2]))
+            else:
+                self.registers[address] = encode_int(int(words[2], 0), {"b": 2, "w": 3, "u": 5}[kind])
         elif words and words[0] == "nak":
             space = ISAC_WRITE
             if len(words) > 1 and words[1] == "sm":

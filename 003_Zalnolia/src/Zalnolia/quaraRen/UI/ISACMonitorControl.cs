@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using CustomControls;
 using AlvaRia.TMR;
 using AlvaRia.TMR.Manager;
 using Zalnolia.quaraRen.Data;
@@ -230,6 +229,8 @@ namespace  Zalnolia.quaraRen.UI
         {
             try
             {
+                // polling is paused while the monitor is read, as the other screens pause it
+                AppManager.WeighManager.WeighAccessTimer.Suspend();
                 AppManager.WeighManager.ISACProcess.ReadISACMonitor(m_ISACMonitor);
             }
             catch (Exception ex)
@@ -238,6 +239,7 @@ namespace  Zalnolia.quaraRen.UI
                 // Initialize never fails on a read error.
                 RaiseStatusChangedEvent(this, ex.Message);          
             }
+            finally { AppManager.WeighManager.WeighAccessTimer.Resume(250); }
         }
         private void btnClose_Click(object sender, EventArgs e)
         {

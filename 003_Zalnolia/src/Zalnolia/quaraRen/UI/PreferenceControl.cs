@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Zalnolia.quaraRen.Utility;
 using AlvaRia.TMR.Manager;
 
 namespace Zalnolia.quaraRen.UI

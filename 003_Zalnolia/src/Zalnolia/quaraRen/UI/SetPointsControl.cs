@@ -69,7 +69,7 @@ namespace Zalnolia.quaraRen.UI
             }
             finally
             {
-                AlvaRia.TMR.Manager.AppManager.WeighManager.WeighAccessTimer.Start(250);
+                AlvaRia.TMR.Manager.AppManager.WeighManager.WeighAccessTimer.Resume(250);
             }
         }
 
@@ -98,7 +98,7 @@ namespace Zalnolia.quaraRen.UI
             {
                 // The timer is restarted whether or not the write succeeded, so polling always
                 // resumes after a save attempt.
-                AlvaRia.TMR.Manager.AppManager.WeighManager.WeighAccessTimer.Start(250);
+                AlvaRia.TMR.Manager.AppManager.WeighManager.WeighAccessTimer.Resume(250);
             }
         }
 
@@ -288,7 +288,7 @@ namespace Zalnolia.quaraRen.UI
 			}
             finally
             {
-                AlvaRia.TMR.Manager.AppManager.WeighManager.WeighAccessTimer.Start(250);
+                AlvaRia.TMR.Manager.AppManager.WeighManager.WeighAccessTimer.Resume(250);
             }
         }
 

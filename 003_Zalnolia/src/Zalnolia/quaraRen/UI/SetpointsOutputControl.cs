@@ -2,11 +2,9 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
-using Zalnolia.quaraRen.Utility;
 using Zalnolia.quaraRen.Data;
-using Zalnolia.quaraRen.Data.Setpoints;
+using static Zalnolia.quaraRen.Data.Setpoints;
 using Zalnolia.quaraRen.Exceptions;
-using Zalnolia.quaraRen.UI.Commands;
 using AlvaRia.TMR.Manager;
 
 namespace Zalnolia.quaraRen.UI

@@ -101,7 +101,7 @@ namespace Zalnolia.quaraRen.UI
             }
             finally
             {
-                AppManager.WeighManager.WeighAccessTimer.Start(250);
+                AppManager.WeighManager.WeighAccessTimer.Resume(250);
             }
         }
 
@@ -175,7 +175,7 @@ namespace Zalnolia.quaraRen.UI
             }
             finally
             {
-                AppManager.WeighManager.WeighAccessTimer.Start(250);
+                AppManager.WeighManager.WeighAccessTimer.Resume(250);
             }
         }
 
@@ -228,7 +228,7 @@ namespace Zalnolia.quaraRen.UI
              }
              finally
              {
-                 AppManager.WeighManager.WeighAccessTimer.Start(250);
+                 AppManager.WeighManager.WeighAccessTimer.Resume(250);
              }
          }
 
