@@ -4,4 +4,4 @@ set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build TMR.sln -v q -nologo
-xvfb-run -a dotnet test tests/Tests.csproj --no-build -v q -nologo
+xvfb-run -a dotnet test tests/Tests.csproj --no-build -nologo --logger "console;verbosity=minimal"

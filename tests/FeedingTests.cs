@@ -28,9 +28,8 @@ public class FeedingTests : IDisposable
 
     public FeedingTests()
     {
-        // a polling thread that an earlier test parked would wake with ours: end it first (no port, no parent)
-        if (Weigh.WeighAccessTimer.Parent != null)
-            StopPolling(() => Thread.Sleep(1500));
+        // a polling thread that an earlier test parked would wake with ours: end it first
+        StopPolling();
         m_Isac = new IsacSimulator();
         Assert.True(AppManager.RationManager.Load());
         AppManager.RationManager.DairyConfig.StableTime = 1;
@@ -50,17 +49,19 @@ public class FeedingTests : IDisposable
     {
         Weigh.WeighAccessTimer.OnWeighChanged -= m_Ration.WeighChanged;
         Weigh.WeighAccessTimer.OnError -= m_Ration.ErrorInfo;
-        StopPolling(() => Pump(400));
+        StopPolling();
         Weigh.ISACProcess.Dispose();
         m_Isac.Dispose();
     }
 
-    // polling threads end after their round once the program is closed
-    internal static void StopPolling(Action wait)
+    // the polling thread ends after its round once the program is closed; none is left to share the port with a later test
+    internal static void StopPolling()
     {
+        var worker = (Thread)typeof(WeighAccessTimer).GetField("m_Worker", Private).GetValue(Weigh.WeighAccessTimer);
         AppManager.AppClosed = true;
         Weigh.WeighAccessTimer.Resume(250);
-        wait();
+        if (worker != null)
+            Pump(() => !worker.IsAlive);
         AppManager.AppClosed = false;
         Weigh.WeighAccessTimer.Parent = null;
     }

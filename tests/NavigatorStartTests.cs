@@ -48,8 +48,7 @@ public class NavigatorStartTests
             Assert.Equal(new[] { "250 ", "Connected" }, seen);
             Assert.False(AppManager.WeighManager.ISACProcess.IsReady);
             // the program has ended its polling thread; the next test starts afresh
-            var worker = (Thread)Field(AppManager.WeighManager.WeighAccessTimer, "m_Worker");
-            FeedingTests.StopPolling(() => Assert.True(worker.Join(3000)));
+            FeedingTests.StopPolling();
             AppManager.WeighManager.AppClosed = false;
         }
     }

@@ -56,9 +56,8 @@ public class QuaraRenTests : IDisposable
 
     public void Dispose()
     {
-        // the polling thread is parked before the windows it reports to go
-        Weigh.WeighAccessTimer.Suspend();
-        Pump(() => false, 30);
+        // the polling thread ends before the windows it reports to go
+        FeedingTests.StopPolling();
         if (m_Form != null)
             m_Form.Close();
         m_Host.Dispose();

@@ -34,7 +34,7 @@ public class ToolsScreensTests : IDisposable
 
     public void Dispose()
     {
-        Park();
+        FeedingTests.StopPolling();
         Answer(DialogResult.OK, () => m_Forms.ForEach(form => form.Close()));
         Weigh.ISACProcess.Dispose();
         m_Isac.Dispose();

@@ -175,6 +175,7 @@ public class WeighTests : IDisposable
         }
         finally
         {
+            FeedingTests.StopPolling();
             Weigh.WeighAccessTimer.OnWeighChanged -= onWeigh;
             Weigh.WeighAccessTimer.OnError -= onError;
         }
