@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -9,6 +10,7 @@ using System.Windows.Forms;
 using AlvaRia.TMR.Manager;
 using Xunit;
 using Zalnolia.quaraRen;
+using Zalnolia.quaraRen.Commands;
 using Zalnolia.quaraRen.Data;
 using Zalnolia.quaraRen.Process;
 using Zalnolia.quaraRen.UI;
@@ -27,6 +29,7 @@ public class QuaraRenTests : IDisposable
     // the window the polling thread reports to
     readonly Form m_Host = new Form();
     Form m_Form;
+    PDAWeighFrm m_Window;
 
     static WeighManager Weigh
     {
@@ -44,10 +47,9 @@ public class QuaraRenTests : IDisposable
         m_Answerer.Tick += delegate
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-                if (form.Modal && form.DialogResult == DialogResult.None && !(form is StartupFrm))
+                if (form.GetType().Name == "MessageBoxForm" && form.DialogResult == DialogResult.None)
                 {
-                    m_Shown.Add((string)typeof(MessageBox).Assembly.GetType("System.Windows.Forms.MessageBox+MessageBoxForm")
-                        .GetField("msgbox_text", Private).GetValue(form));
+                    m_Shown.Add(Field<string>(form, "msgbox_text"));
                     form.DialogResult = DialogResult.Yes;
                 }
         };
@@ -60,12 +62,20 @@ public class QuaraRenTests : IDisposable
         FeedingTests.StopPolling();
         if (m_Form != null)
             m_Form.Close();
+        if (m_Window != null)
+        {
+            // the main window leaves its connection handler behind (a single window per run)
+            Weigh.StartStopEvent -= (ISACEventHandler)Delegate.CreateDelegate(typeof(ISACEventHandler), m_Window, "OnISACConnected");
+            Weigh.OnScaleChanged -= (InitializeScale)Delegate.CreateDelegate(typeof(InitializeScale), m_Window, "OnScaleChanged");
+            m_Window.Dispose();
+        }
+        AppManager.AppClosed = Weigh.AppClosed = false;
         m_Host.Dispose();
         m_Answerer.Dispose();
         Weigh.ISACProcess.Dispose();
         m_Isac.Dispose();
         File.WriteAllText(Preferences, m_Preferences);
-        foreach (string file in new[] { ISACConfig.PATH, SetPointsControl.SETPOINTS_PATH })
+        foreach (string file in new[] { ISACConfig.PATH, SetPointsControl.SETPOINTS_PATH, PDAWeighFrm.CALIBRATION_PATH })
             File.Delete(file);
     }
 
@@ -92,6 +102,20 @@ public class QuaraRenTests : IDisposable
         return (T)owner.GetType().GetField(name, Private).GetValue(owner);
     }
 
+    // the main window, not shown: its menu handlers run without the polling thread it starts on loading
+    PDAWeighFrm Window()
+    {
+        Weigh.SelectedScale = Weigh.ScaleConfigs[0];
+        return m_Window = new PDAWeighFrm();
+    }
+
+    // what the main window shows on its scale display: the weight of scale 1 and the status line
+    static string[] Display(PDAWeighFrm window)
+    {
+        Control scales = Field<Panel>(window, "pnlScale").Controls[0];
+        return new[] { ((SingleScaleControl)Field<Panel>(scales, "pnlScales").Controls[0]).Weigh.Trim(), Field<Control>(scales, "myStatusBar").Text };
+    }
+
     static void Click(object owner, string handler)
     {
         owner.GetType().GetMethod(handler, Private).Invoke(owner, new object[] { null, EventArgs.Empty });
@@ -110,6 +134,79 @@ public class QuaraRenTests : IDisposable
     }
 
     [Fact]
+    public void StartShowsTheMainWindowWithTheSimulatorsWeights()
+    {
+        // the start connects by itself, from the shipped ISACConfig.icf
+        Weigh.ISACProcess.Dispose();
+        m_Isac.Send("1 250.5");
+        string[] shown = null;
+        bool parked = false;
+        m_Answerer.Tick += delegate
+        {
+            // Exit once polling is parked, from the loop itself: a DoEvents under the tick would take Mono's quit message
+            if (parked && !new System.Diagnostics.StackTrace().ToString().Contains("DoEvents"))
+            {
+                parked = false;
+                m_Window.Menu.MenuItems[0].MenuItems.Cast<MenuItem>().Single(m => m.Text == "E&xit").PerformClick();
+            }
+            m_Window = Application.OpenForms.OfType<PDAWeighFrm>().FirstOrDefault() ?? m_Window;
+            if (m_Window != null && shown == null && Display(m_Window)[0] == "251")
+            {
+                shown = Display(m_Window);
+                Weigh.WeighAccessTimer.Suspend();
+                Pump(() => false, 30);
+                parked = true;
+            }
+        };
+        Assembly.Load("quaraRen").EntryPoint.Invoke(null, null);
+        Assert.Equal(new[] { "251", "Connected" }, shown);
+        Assert.Equal("quaraRen", m_Window.Text);
+        Assert.False(Weigh.ISACProcess.IsReady);
+    }
+
+    [Fact]
+    public void ResetIsacRunsItsAlgorithmOrShowsItsError()
+    {
+        var window = Window();
+        Click(window, "menuResetISAC_Click");
+        var algorithm = new AlgorithmSMCmd(0);
+        typeof(ISACCmdProcess).GetMethod("ExecuteCmd", Private).Invoke(Weigh.ISACProcess, new object[] { algorithm, 1500 });
+        Assert.Equal((byte)10, algorithm.CommandValue);
+
+        m_Isac.Send("nak sm 0 0x9B");
+        Click(window, "menuResetISAC_Click");
+        Assert.Equal("Unexpected response is received.", Display(window)[1]);
+    }
+
+    [Fact]
+    public void ConfigurationAndCalibrationAreStoredAndGotBack()
+    {
+        var window = Window();
+        Weigh.ISACProcess.WriteISACConfig(new ISACConfig { ISACName = "Mixer", ScaleOverload = 110f });
+        Weigh.ISACProcess.WriteCalLookupWeight(1, 1, 500f);
+        Weigh.ISACProcess.WriteCalLookupMv(1, 1, 0.5f);
+        Click(window, "mnuStoreConfig_Click");
+        Click(window, "mnuStoreCalibration_Click");
+
+        Weigh.ISACProcess.WriteISACConfig(new ISACConfig { ISACName = "Other" });
+        Weigh.ISACProcess.WriteCalLookupWeight(1, 1, 1f);
+        Weigh.ISACProcess.WriteCalLookupWeight(1, 2, 2f);
+        Click(window, "mnuGetConfig_Click");
+        Click(window, "mnuGetCalibration_Click");
+        var device = new ISACConfig();
+        Weigh.ISACProcess.ReadISACConfig(device);
+        Assert.Equal(new object[] { "Mixer", 110f, 500f, 0.5f, float.MinValue }, new object[] { device.ISACName, device.ScaleOverload,
+            Weigh.ISACProcess.ReadCalLookupWeight(1, 1), Weigh.ISACProcess.ReadCalLookupMv(1, 1), Weigh.ISACProcess.ReadCalLookupWeight(1, 2) });
+
+        // nothing stored: nothing is written
+        File.Delete(ISACConfig.PATH);
+        Click(window, "mnuGetConfig_Click");
+        Assert.Equal(new[] { "Save ISAC config successfully.", "Saved to file successfully.", "Would you like to override ISAC Config in ISAC device?",
+            "Save ISAC Config successfully.", "Would you like to override calibration in ISAC device?", "Write calibration to ISAC device successfully.",
+            "Read data from " + ISACConfig.PATH + " file unsuccessfully." }, m_Shown);
+    }
+
+    [Fact]
     public void SetpointsAreReadAndWritten()
     {
         Weigh.ISACProcess.WriteDigitalMode(1, 1);
@@ -117,7 +214,7 @@ public class QuaraRenTests : IDisposable
         Weigh.ISACProcess.WriteDigitalOperator(1, 1);
         Weigh.ISACProcess.WriteDigitalSetpoints(500f, 1);
         Weigh.ISACProcess.WriteDigitalHysteresis(5f, 1);
-        var screen = Open(new SetPointsControl(), "Set Points");
+        var screen = Open(new SetPointsControl(), PDAWeighFrm.SetPointConfig);
         var output = Field<SetpointsOutputControl>(screen, "output1");
         Assert.Equal(new[] { "SCALE1_WEIGHT_NET", "Automatic", "<", "500", "5" },
             Texts(output, "cboOutput", "comboMode", "comboOperator", "textWeight", "textHysteresis"));
@@ -139,7 +236,7 @@ public class QuaraRenTests : IDisposable
     [Fact]
     public void PreferencesAreSaved()
     {
-        var screen = Open(new PreferenceControl(), "Preferences");
+        var screen = Open(new PreferenceControl(), PDAWeighFrm.Preferences);
         Field<CheckBox>(screen, "chkDisplaySingleScale").Checked = true;
         Field<CheckBox>(screen, "chkDiscoverISACDevice").Checked = true;
         Field<CheckBox>(screen, "chkAutoConnectLastUsedDevice").Checked = true;

@@ -102,8 +102,9 @@ namespace Zalnolia.quaraRen.UI
             //Scale Configuration
             AppManager.WeighManager.OnScaleChanged += new InitializeScale(OnScaleChanged);
 
-            // Start the weigh timer
-            AppManager.WeighManager.WeighAccessTimer.Start(250);
+            // Start the weigh timer once this window exists: its thread hands each reading to it
+            AppManager.WeighManager.WeighAccessTimer.Parent = this;
+            this.Load += delegate { AppManager.WeighManager.WeighAccessTimer.Start(250); };
 		}
 
         
@@ -142,7 +143,7 @@ namespace Zalnolia.quaraRen.UI
                 ScaleHandler.ErrorInfo("Connected");
                 // The poll timer restarts only on a successful connect. On disconnect it is left
                 // as it is, so the last error stays on the display.
-                AppManager.WeighManager.WeighAccessTimer.Start(250);
+                AppManager.WeighManager.WeighAccessTimer.Resume(250);
             }
             else
             {
@@ -312,7 +313,7 @@ namespace Zalnolia.quaraRen.UI
 
            if (frmPortSetting.ShowDialog() == DialogResult.OK)
            {
-               AppManager.WeighManager.WeighAccessTimer.Start(250);
+               AppManager.WeighManager.WeighAccessTimer.Resume(250);
            }
         }
 
@@ -324,7 +325,7 @@ namespace Zalnolia.quaraRen.UI
 
             AppManager.WeighManager.Init();
 
-            AppManager.WeighManager.WeighAccessTimer.Start(250);
+            AppManager.WeighManager.WeighAccessTimer.Resume(250);
         }
 
 		#endregion
@@ -441,8 +442,146 @@ namespace Zalnolia.quaraRen.UI
 			dlg.ShowDialog();
         }
 
+        /// <summary>
+        /// The calibration of the selected scale, its table points and the trim factors of its
+        /// cells, as Store Calibration keeps it.
+        /// </summary>
+        public static readonly string CALIBRATION_PATH = QuaraRenConfig.DIRECTORY + "\\CalibrationConfig.icf";
+
         private void mnuGetCalibration_Click(object sender, EventArgs e)
         {
+            if (!File.Exists(CALIBRATION_PATH))
+            {
+                MessageBox.Show("Read data from " + CALIBRATION_PATH + " file unsuccessfully.", "quaraRen");
+                return;
+            }
+            if (MessageBox.Show("Would you like to override calibration in ISAC device?", "quaraRen", MessageBoxButtons.YesNo,
+                MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
+                return;
+            try
+            {
+                AppManager.WeighManager.WeighAccessTimer.Suspend();
+                ISACCmdProcess isac = AppManager.WeighManager.ISACProcess;
+                byte scale = AppManager.WeighManager.SelectedScale.ScaleNum;
+                System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+                doc.XmlResolver = null;
+                doc.Load(CALIBRATION_PATH);
+                // The points go to the selected scale, the trim factors to the cells they were read from.
+                foreach (System.Xml.XmlNode node in doc.FirstChild.ChildNodes)
+                {
+                    if (node.Name == "Point")
+                    {
+                        byte point = byte.Parse(node.Attributes["Number"].Value);
+                        isac.WriteCalLookupWeight(scale, point, float.Parse(node.Attributes["Weight"].Value));
+                        isac.WriteCalLookupMv(scale, point, float.Parse(node.Attributes["MV"].Value));
+                    }
+                    else
+                        isac.WrireCalibrationTable(byte.Parse(node.Attributes["Number"].Value), float.Parse(node.Attributes["TrimFactor"].Value));
+                }
+                MessageBox.Show("Write calibration to ISAC device successfully.", "quaraRen");
+            }
+            catch (Exception ex)
+            {
+                ScaleHandler.ErrorInfo(ex.Message);
+            }
+            finally
+            {
+                AppManager.WeighManager.WeighAccessTimer.Resume(250);
+            }
+        }
+
+        private void mnuStoreCalibration_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                AppManager.WeighManager.WeighAccessTimer.Suspend();
+                ISACCmdProcess isac = AppManager.WeighManager.ISACProcess;
+                ScaleConfig scale = AppManager.WeighManager.SelectedScale;
+                System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+                System.Xml.XmlNode root = Zalnolia.quaraRen.Util.XmlHelper.CreateNode(doc, "Calibration");
+                Zalnolia.quaraRen.Util.XmlHelper.CreateAttribute(root, "Scale", scale.ScaleNum);
+                for (byte point = 1; point <= 5; point++)
+                {
+                    System.Xml.XmlNode node = Zalnolia.quaraRen.Util.XmlHelper.CreateNode(root, "Point");
+                    Zalnolia.quaraRen.Util.XmlHelper.CreateAttribute(node, "Number", point);
+                    // "R" keeps float.MinValue, the mark of an unused point, exact.
+                    Zalnolia.quaraRen.Util.XmlHelper.CreateAttribute(node, "Weight", isac.ReadCalLookupWeight(scale.ScaleNum, point).ToString("R"));
+                    Zalnolia.quaraRen.Util.XmlHelper.CreateAttribute(node, "MV", isac.ReadCalLookupMv(scale.ScaleNum, point).ToString("R"));
+                }
+                for (byte cell = 1; cell <= 4; cell++)
+                {
+                    if ((scale.AssignedCell & (1 << (cell - 1))) == 0)
+                        continue;
+                    System.Xml.XmlNode node = Zalnolia.quaraRen.Util.XmlHelper.CreateNode(root, "Cell");
+                    Zalnolia.quaraRen.Util.XmlHelper.CreateAttribute(node, "Number", cell);
+                    Zalnolia.quaraRen.Util.XmlHelper.CreateAttribute(node, "TrimFactor", isac.ReadNormalizationVal(cell).ToString("R"));
+                }
+                if (!Directory.Exists(QuaraRenConfig.DIRECTORY))
+                    Directory.CreateDirectory(QuaraRenConfig.DIRECTORY);
+                doc.Save(CALIBRATION_PATH);
+                MessageBox.Show("Saved to file successfully.", "quaraRen");
+            }
+            catch (Exception ex)
+            {
+                ScaleHandler.ErrorInfo(ex.Message);
+            }
+            finally
+            {
+                AppManager.WeighManager.WeighAccessTimer.Resume(250);
+            }
+        }
+
+        /// <summary>
+        /// Keeps the ISAC board's configuration, as the device holds it, in Data.ISACConfig.PATH.
+        /// </summary>
+        private void mnuStoreConfig_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                AppManager.WeighManager.WeighAccessTimer.Suspend();
+                Data.ISACConfig config = new Data.ISACConfig();
+                AppManager.WeighManager.ISACProcess.ReadISACConfig(config);
+                config.Write();
+                MessageBox.Show("Save ISAC config successfully.", "quaraRen");
+            }
+            catch (Exception ex)
+            {
+                ScaleHandler.ErrorInfo(ex.Message);
+            }
+            finally
+            {
+                AppManager.WeighManager.WeighAccessTimer.Resume(250);
+            }
+        }
+
+        /// <summary>
+        /// Writes the ISAC board's configuration kept by Store Configuration back to the device.
+        /// </summary>
+        private void mnuGetConfig_Click(object sender, EventArgs e)
+        {
+            Data.ISACConfig config = new Data.ISACConfig();
+            if (!config.Load())
+            {
+                MessageBox.Show("Read data from " + Data.ISACConfig.PATH + " file unsuccessfully.", "quaraRen");
+                return;
+            }
+            if (MessageBox.Show("Would you like to override ISAC Config in ISAC device?", "quaraRen", MessageBoxButtons.YesNo,
+                MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
+                return;
+            try
+            {
+                AppManager.WeighManager.WeighAccessTimer.Suspend();
+                AppManager.WeighManager.ISACProcess.WriteISACConfig(config);
+                MessageBox.Show("Save ISAC Config successfully.", "quaraRen");
+            }
+            catch (Exception ex)
+            {
+                ScaleHandler.ErrorInfo(ex.Message);
+            }
+            finally
+            {
+                AppManager.WeighManager.WeighAccessTimer.Resume(250);
+            }
         }
         
         private void mnuCalibrationTables_Click(object sender, EventArgs e)
@@ -486,7 +625,7 @@ namespace Zalnolia.quaraRen.UI
             {
 
                 // Polling restarts in finally, so it resumes whether or not the reset succeeded.
-                AppManager.WeighManager.WeighAccessTimer.Start(250);
+                AppManager.WeighManager.WeighAccessTimer.Resume(250);
             }
 
         }
@@ -605,11 +744,12 @@ namespace Zalnolia.quaraRen.UI
 			// mnuGetConfig
 			// 
 			this.mnuGetConfig.Text = "&Get Configuration";
+			this.mnuGetConfig.Click += new System.EventHandler(this.mnuGetConfig_Click);
 			// 
 			// mnuStoreConfig
 			// 
 			this.mnuStoreConfig.Text = "S&tore Configuration";
-			this.mnuStoreConfig.Click += new System.EventHandler(this.mnuOffline_Click);
+			this.mnuStoreConfig.Click += new System.EventHandler(this.mnuStoreConfig_Click);
 			// 
 			// mnuGetCalibration
 			// 
@@ -619,6 +759,7 @@ namespace Zalnolia.quaraRen.UI
 			// mnuStoreCalibration
 			// 
 			this.mnuStoreCalibration.Text = "Store C&alibration";
+			this.mnuStoreCalibration.Click += new System.EventHandler(this.mnuStoreCalibration_Click);
 			// 
 			// menuItem10
 			// 
