@@ -5,8 +5,10 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.IO;
 using System.Threading;
+using System.Xml;
 using Zalnolia.quaraRen.Data;
 using Zalnolia.quaraRen.Process;
+using Zalnolia.quaraRen.Util;
 using AlvaRia.TMR.Manager;
 using SerialNET;
 
@@ -463,11 +465,11 @@ namespace Zalnolia.quaraRen.UI
                 AppManager.WeighManager.WeighAccessTimer.Suspend();
                 ISACCmdProcess isac = AppManager.WeighManager.ISACProcess;
                 byte scale = AppManager.WeighManager.SelectedScale.ScaleNum;
-                System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+                XmlDocument doc = new XmlDocument();
                 doc.XmlResolver = null;
                 doc.Load(CALIBRATION_PATH);
                 // The points go to the selected scale, the trim factors to the cells they were read from.
-                foreach (System.Xml.XmlNode node in doc.FirstChild.ChildNodes)
+                foreach (XmlNode node in doc.FirstChild.ChildNodes)
                 {
                     if (node.Name == "Point")
                     {
@@ -497,24 +499,24 @@ namespace Zalnolia.quaraRen.UI
                 AppManager.WeighManager.WeighAccessTimer.Suspend();
                 ISACCmdProcess isac = AppManager.WeighManager.ISACProcess;
                 ScaleConfig scale = AppManager.WeighManager.SelectedScale;
-                System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
-                System.Xml.XmlNode root = Zalnolia.quaraRen.Util.XmlHelper.CreateNode(doc, "Calibration");
-                Zalnolia.quaraRen.Util.XmlHelper.CreateAttribute(root, "Scale", scale.ScaleNum);
+                XmlDocument doc = new XmlDocument();
+                XmlNode root = XmlHelper.CreateNode(doc, "Calibration");
+                XmlHelper.CreateAttribute(root, "Scale", scale.ScaleNum);
                 for (byte point = 1; point <= 5; point++)
                 {
-                    System.Xml.XmlNode node = Zalnolia.quaraRen.Util.XmlHelper.CreateNode(root, "Point");
-                    Zalnolia.quaraRen.Util.XmlHelper.CreateAttribute(node, "Number", point);
+                    XmlNode node = XmlHelper.CreateNode(root, "Point");
+                    XmlHelper.CreateAttribute(node, "Number", point);
                     // "R" keeps float.MinValue, the mark of an unused point, exact.
-                    Zalnolia.quaraRen.Util.XmlHelper.CreateAttribute(node, "Weight", isac.ReadCalLookupWeight(scale.ScaleNum, point).ToString("R"));
-                    Zalnolia.quaraRen.Util.XmlHelper.CreateAttribute(node, "MV", isac.ReadCalLookupMv(scale.ScaleNum, point).ToString("R"));
+                    XmlHelper.CreateAttribute(node, "Weight", isac.ReadCalLookupWeight(scale.ScaleNum, point).ToString("R"));
+                    XmlHelper.CreateAttribute(node, "MV", isac.ReadCalLookupMv(scale.ScaleNum, point).ToString("R"));
                 }
                 for (byte cell = 1; cell <= 4; cell++)
                 {
                     if ((scale.AssignedCell & (1 << (cell - 1))) == 0)
                         continue;
-                    System.Xml.XmlNode node = Zalnolia.quaraRen.Util.XmlHelper.CreateNode(root, "Cell");
-                    Zalnolia.quaraRen.Util.XmlHelper.CreateAttribute(node, "Number", cell);
-                    Zalnolia.quaraRen.Util.XmlHelper.CreateAttribute(node, "TrimFactor", isac.ReadNormalizationVal(cell).ToString("R"));
+                    XmlNode node = XmlHelper.CreateNode(root, "Cell");
+                    XmlHelper.CreateAttribute(node, "Number", cell);
+                    XmlHelper.CreateAttribute(node, "TrimFactor", isac.ReadNormalizationVal(cell).ToString("R"));
                 }
                 if (!Directory.Exists(QuaraRenConfig.DIRECTORY))
                     Directory.CreateDirectory(QuaraRenConfig.DIRECTORY);
