@@ -140,22 +140,22 @@ public class QuaraRenTests : IDisposable
         Weigh.ISACProcess.Dispose();
         m_Isac.Send("1 250.5");
         string[] shown = null;
-        bool parked = false;
+        int ticksAfterExit = 0;
         m_Answerer.Tick += delegate
         {
-            // Exit once polling is parked, from the loop itself: a DoEvents under the tick would take Mono's quit message
-            if (parked && !new System.Diagnostics.StackTrace().ToString().Contains("DoEvents"))
+            // the loop ends by itself after Exit; where it does not, the run stops here instead of hanging
+            if (shown != null && ++ticksAfterExit == 100)
             {
-                parked = false;
-                m_Window.Menu.MenuItems[0].MenuItems.Cast<MenuItem>().Single(m => m.Text == "E&xit").PerformClick();
+                Console.Error.WriteLine("Application.Run went on after File > Exit");
+                Environment.Exit(1);
             }
             m_Window = Application.OpenForms.OfType<PDAWeighFrm>().FirstOrDefault() ?? m_Window;
             if (m_Window != null && shown == null && Display(m_Window)[0] == "251")
             {
                 shown = Display(m_Window);
-                Weigh.WeighAccessTimer.Suspend();
-                Pump(() => false, 30);
-                parked = true;
+                // a weight callback still queued when Exit closes the window must not take Mono's quit message
+                m_Window.BeginInvoke(Delegate.CreateDelegate(typeof(WeighChangedHandler), Weigh.WeighAccessTimer, "RaiseWeighChanged"), (byte)1, 0f);
+                m_Window.Menu.MenuItems[0].MenuItems.Cast<MenuItem>().Single(m => m.Text == "E&xit").PerformClick();
             }
         };
         Assembly.Load("quaraRen").EntryPoint.Invoke(null, null);

@@ -230,16 +230,12 @@ namespace Zalnolia.quaraRen.Process
 		{
 			if (m_eOnErrorInfo != null)
 				m_eOnErrorInfo(message);
-
-			System.Windows.Forms.Application.DoEvents();
 		}
 
 		private void RaiseWeighChanged(byte scale, float weigh)
 		{
 			if (m_eOnWeighChanged != null)
 				m_eOnWeighChanged(scale, weigh);
-
-			System.Windows.Forms.Application.DoEvents();
 		}
 	}
 }
