@@ -211,17 +211,17 @@ public class FeedingTests : IDisposable
     {
         RationConfig high = m_Ration.SelectedRation;
         var denied = new List<string>();
-        // High: Pen 1 may be changed; Silage (35.5) may, Hay may not
+        // High: Pen 1 may be changed; Silage (35.5) may, Hay may not; the numbers are typed into the dialog
         Dialogs(() => Click(m_Ration, "btnPens"),
             pens => { Click(pens.Controls[0], "btnChange"); Click(pens.Controls[0], "btnClose"); },
-            number => { Click(number.Controls[0], "btnUp"); Click(number.Controls[0], "btnAccept"); });
-        Assert.Equal(new object[] { 101, "161", "7450 " }, new object[] { high.Pens[0].ActualCows, Text("txtCows"), Text("lblWeigh") });
+            number => { Field<Control>(number.Controls[0], "txtNumber").Text = "120"; Click(number.Controls[0], "btnAccept"); });
+        Assert.Equal(new object[] { 120, "180", "8400 " }, new object[] { high.Pens[0].ActualCows, Text("txtCows"), Text("lblWeigh") });
 
         Dialogs(() => Click(m_Ration, "btnIngredient"),
             matter => { Click(matter.Controls[0], "btnChange"); Click(matter.Controls[0], "btnDown"); Click(matter.Controls[0], "btnChange"); Click(matter.Controls[0], "btnClose"); },
-            number => { Click(number.Controls[0], "btnUp"); Click(number.Controls[0], "btnAccept"); },
+            number => { Field<Control>(number.Controls[0], "txtNumber").Text = "50"; Click(number.Controls[0], "btnAccept"); },
             box => { denied.Add(box.Text); box.Close(); });
-        Assert.Equal(new[] { 36.5f, 88f }, high.Ingredients.Select(i => i.ActualDryMatter));
+        Assert.Equal(new[] { 50f, 88f }, high.Ingredients.Select(i => i.ActualDryMatter));
 
         // Dry: Pen 3 may not be changed
         Click(m_Ration, "btnRation");

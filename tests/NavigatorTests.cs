@@ -216,7 +216,8 @@ public class NavigatorTests : IDisposable
     {
         string file = Path.Combine(RationConfig.Folder, "Heifers.xml");
         string bad = Path.Combine(RationConfig.Folder, "Bad.xml");
-        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/tmrapp/data/Heifers.xml"), file);
+        File.WriteAllText(file, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/tmrapp/data/Heifers.xml")).Replace("Feeder A", "Feeder B"));
+        AppManager.RationManager.SetFeeder("Feeder A");
         File.WriteAllText(bad, "<Rations>");
         try
         {
@@ -233,7 +234,7 @@ public class NavigatorTests : IDisposable
 
             list.SelectedIndex = 1;
             Click(ctrl, "btnOpen_Click");
-            Assert.Equal("Heifers", ((Control)Field(ration, "txtRation")).Text);
+            Assert.Equal(new[] { "Heifers", "Feeder B" }, new[] { ((Control)Field(ration, "txtRation")).Text, AppManager.RationManager.CurrentFeeder });
             Assert.False(frm.Visible);
         }
         finally

@@ -396,6 +396,8 @@ namespace AlvaRia.TMR
 			OpenRationCtrl ctrl = new OpenRationCtrl(this.myRationCtrl);
 			DisplayForm frm = new DisplayForm(ctrl, "Open Ration");
 			frm.ShowDialog();
+			mnuFeeder.MenuItems.Clear();
+			InitFeeders();
 		}
 
 		private void mnuCelReading_Click(object sender, EventArgs e)

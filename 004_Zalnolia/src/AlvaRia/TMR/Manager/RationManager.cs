@@ -74,10 +74,11 @@ namespace AlvaRia.TMR.Manager
             {
                 if (!File.Exists(path)) return false;
 
-                // Both lists are cleared only after the file is found, so a missing file leaves
-                // the earlier data in place.
+                // Both lists and the chosen feeder are cleared only after the file is found, so a
+                // missing file leaves the earlier data in place.
                 m_lstRations.Clear();
                 m_lstFeeders.Clear();
+                m_sSelFeeder = string.Empty;
 
                 XmlDocument doc = new XmlDocument();
                 doc.Load(path);

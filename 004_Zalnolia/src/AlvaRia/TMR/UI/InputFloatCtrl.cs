@@ -85,6 +85,12 @@ namespace AlvaRia.TMR.UI
 
         private void btnAccept_Click(object sender, EventArgs e)
         {
+            try
+            {
+                this.Number = float.Parse(this.txtNumber.Text);
+            }
+            catch { this.Number = 0; }
+
             // Closes the dialog only when the control is hosted in a Form. Otherwise the click
             // does nothing.
             Form owner = this.TopLevelControl as Form;

@@ -191,8 +191,7 @@ namespace AlvaRia.TMR.UI
 		}
 
 		/// <summary>
-		/// The getter returns the last value set here or by Up/Down. Text typed straight into the
-		/// box is not read back until Up or Down parses it.
+		/// The value set here, by Up/Down or, on Ok, typed into the box.
 		/// </summary>
 		public long Number
 		{
@@ -234,6 +233,15 @@ namespace AlvaRia.TMR.UI
 
 		private void btnAccept_Click(object sender, System.EventArgs e)
 		{
+			try
+			{
+				this.Number = long.Parse( this.txtNumber.Text );
+			}
+			catch
+			{
+				this.Number = 0;
+			}
+
 			// If the control is not hosted in a Form, Ok does nothing.
 			Form frm = this.TopLevelControl as Form;
 			if( frm != null )
