@@ -269,10 +269,11 @@ public class QuaraRenTests : IDisposable
     public void SystemStatusShowsTheSimulatorsFlags()
     {
         m_Isac.Send("set 0x98 0x1001");
-        m_Isac.Send("set 0x113 0x0A");
+        m_Isac.Send("set 0x113 0x08");
+        m_Isac.Send("set 0x113 0x0A 2");
         m_Isac.Send("2 100");
         var screen = Open(new SystemStatusControl(), "System Status");
-        Assert.Equal(new[] { "Timeout|√|√|√|√", "Ready|√|√|√|√" }, Rows(Field<Control>(screen, "mySystemStatusLoadCellsGrid"), "m_lstItem"));
+        Assert.Equal(new[] { "Timeout||√||", "Ready|√|√|√|√" }, Rows(Field<Control>(screen, "mySystemStatusLoadCellsGrid"), "m_lstItem"));
         // scale 2 was just loaded and still moves
         Assert.Equal(new[] { "Scale Ready|√||√|√", "Scale Unstable||√||" }, Rows(Field<Control>(screen, "mySystemStatusScale"), "m_lstItems"));
         Assert.Equal(new[] { "COMM0 Error|√", "In Calibration|√" }, Rows(Field<Control>(screen, "mySystemStatusISAC"), "m_lstItems"));

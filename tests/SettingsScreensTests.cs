@@ -278,10 +278,12 @@ public class SettingsScreensTests : IDisposable
 
         Type(screen, "cboPrimaryUnit1", "LB");
         Type(screen, "txtGraduation1", "10");
+        Field<CheckBox>(screen, "ChkGrad1").Checked = Field<CheckBox>(screen, "ChkGrad2").Checked = true;
         Click(screen, "btnSave_Click");
         var device = new ScaleConfig(1);
         Weigh.ISACProcess.ReadScaleDisplay(device);
-        Assert.Equal(new object[] { "LB", 10f }, new object[] { device.PrimaryUnit, device.Graduation });
+        // the view byte: scale 1 shown (bit 0), scales 1 and 2 graduated (bits 4 and 5)
+        Assert.Equal(new object[] { "LB", 10f, (byte)0x31 }, new object[] { device.PrimaryUnit, device.Graduation, Weigh.ISACProcess.ReadDisplayView() });
 
         Click(screen, "menuItemStore_Click");
         Type(screen, "txtGraduation1", "3");

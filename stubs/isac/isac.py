@@ -11,7 +11,8 @@ and leaves 0 in register 0 and 0x80 (OK) in register 7. Zero (algorithm 2) re-ze
 scale value1 + 1, tare (algorithm 9) takes its gross as tare; linear calibration (algorithm 1) clears
 that scale's calibration points in state 0 and stores (value1, scale mV) as its next point in state 4;
 the others (trim calibration, reset) only finish OK. Gross = load - zero, net = gross - tare +
-ContentTare; WeightStatus is 0x10 for one second after a load change, else 8. A cell carries an equal
+ContentTare; WeightStatus is 0x10 for one second after a load change, else 8. CellError (0x113) reads the
+flags of the cell whose number was last written to it. A cell carries an equal
 share of each scale it is assigned to: raw mV = load share * MV_PER_LOAD, corrected = raw * trim factor
 (default 1), cell gross = gross share; scale mV = load * MV_PER_LOAD.
 Replies carry the drop address of the request.
@@ -22,6 +23,7 @@ Standard input, one command a line:
                                              state machine) with NAK 0x04 and the code (default 0x81)
   set <addr> <value>                         what the device itself reads in a register, as its
                                              type holds it (e.g. set 0x98 0x1000, set 0x104 5.02)
+  set 0x113 <flags> [cell]                   the CellError flags of cell 1..4 (default: all four)
   quit  (or end of input)                    stop
 Start: python3 stubs/isac/isac.py [--port N]   (prints a ready line once linked)
 """
@@ -40,7 +42,7 @@ ABORT, ACK, NAK = 0x01, 0x02, 0x04
 ISAC_WRITE, ISAC_READ, SM_WRITE, SM_READ = 0x41, 0x42, 0x43, 0x44
 SETTLE = 1.0  # seconds the weight status reports motion after a load change
 
-GROSS, NET, STATUS, CONTENT_TARE, CELL_ASSIGNMENT = 0x3D, 0x41, 0x94, 0xD3, 0xF9
+GROSS, NET, STATUS, CONTENT_TARE, CELL_ASSIGNMENT, CELL_ERROR = 0x3D, 0x41, 0x94, 0xD3, 0xF9, 0x113
 CAL_MV, CAL_WEIGHT, RAW_CELL, CORRECTED_CELL, TRIM_FACTOR, CELL_GROSS, SCALE_MV = 0x15, 0x29, 0xA9, 0xC3, 0xF5, 0xFD, 0x10B
 MV_PER_LOAD = 0.001  # millivolts a cell gives per unit of load
 UNUSED = -3.4028234663852886e38  # float.MinValue: a calibration point not in use
@@ -146,6 +148,7 @@ class Isac:
         self.tare = [0.0] * 5
         self.changed = [0.0] * 5
         self.naks = {}  # (write command, address) -> error code
+        self.cell_errors = {}  # cell 1..4 -> CellError flags
         self.cal_scale = 0  # scale of the running linear calibration
 
     def gross(self, scale):
@@ -176,6 +179,8 @@ class Isac:
             scale = address - NET + 1
             content = decode_float(self.registers.get(CONTENT_TARE + scale - 1, b""))
             return encode_float(self.gross(scale) - self.tare[scale] + content)
+        if address == CELL_ERROR:
+            return encode_int(self.cell_errors.get(decode_byte(self.registers.get(CELL_ERROR, b"")), 0), 2)
         if in_range(address, STATUS):
             moving = time.monotonic() - self.changed[address - STATUS + 1] < SETTLE
             return encode_int(0x10 if moving else 8, 3)
@@ -242,10 +247,13 @@ class Isac:
                 raise ValueError("scale must be 1..4")
             self.load[scale] = float(words[1])
             self.changed[scale] = time.monotonic()
-        elif len(words) == 3 and words[0] == "set":
+        elif len(words) in (3, 4) and words[0] == "set":
             address = int(words[1], 0)
             kind = register_type(address)
-            if kind == "f":
+            if address == CELL_ERROR:
+                for cell in [int(words[3])] if len(words) == 4 else range(1, 5):
+                    self.cell_errors[cell] = int(words[2], 0)
+            elif kind == "f":
                 self.registers[address] = encode_float(float(words[2]))
             else:
                 self.registers[address] = encode_int(int(words[2], 0), {"b": 2, "w": 3, "u": 5}[kind])

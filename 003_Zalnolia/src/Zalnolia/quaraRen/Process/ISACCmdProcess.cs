@@ -353,7 +353,8 @@ namespace Zalnolia.quaraRen.Process
 
         /// <summary>
         /// Writes graduation, decimal position, units and conversion for each scale, and then sends
-        /// one visibility bitmask for all of them. Scale n maps to bit n-1.
+        /// one visibility bitmask for all of them. Scale n maps to bit n-1, its graduation flag to
+        /// bit n+3.
         /// </summary>
         public void WriteDisplaySetting(ScaleConfig[] lstScales)
         {
@@ -383,10 +384,12 @@ namespace Zalnolia.quaraRen.Process
                     // to 0 and sets no bit.
                     scaleView |= (byte)Math.Pow(2, (double)(scale.ScaleNum - 1));
                 }
+                if (scale.Graduated)
+                    scaleView |= (byte)Math.Pow(2, (double)(4 + scale.ScaleNum - 1));
             }
 
             // This single write replaces the whole mask, so any scale missing from lstScales ends
-            // up hidden.
+            // up hidden and not graduated.
             ScaleViewCmd viewCmd = new ScaleViewCmd(scaleView, AccessMode.WRITE, AppManager.WeighManager.ISACConfig.DropAddress);
             ExecuteCmd(viewCmd, 1500);
             
@@ -1062,11 +1065,12 @@ namespace Zalnolia.quaraRen.Process
 #endregion
 #region System status
         /// <summary>
-        /// The cell argument is not used. The command is always built with 1.
+        /// The cell's number is written to the fixed CellError address, then that cell's flags are read.
         /// </summary>
         public byte ReadSystemStatusLoadCells(byte cell)
         {
-            CellErrorCmd cmd = new CellErrorCmd(1, AccessMode.READ, AppManager.WeighManager.ISACConfig.DropAddress);
+            ExecuteCmd(new CellErrorCmd(cell, AccessMode.WRITE, AppManager.WeighManager.ISACConfig.DropAddress), 1500);
+            CellErrorCmd cmd = new CellErrorCmd(cell, AccessMode.READ, AppManager.WeighManager.ISACConfig.DropAddress);
             ExecuteCmd(cmd, 1500);
             return cmd.LoadCell;
         }

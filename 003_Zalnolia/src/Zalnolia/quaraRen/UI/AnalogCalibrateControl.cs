@@ -451,13 +451,11 @@ namespace Zalnolia.quaraRen.UI
 		}
 
 		/// <summary>
-		/// Raises only when a handler is subscribed through OnError; with none, the message is
-		/// dropped without notice.
+		/// Shows the message through the status change event.
 		/// </summary>
 		private void RaiseErrorEvent(string msg)
 		{
-			if(m_eErrorHandler != null)
-				RaiseStatusChangedEvent(this, msg);
+			RaiseStatusChangedEvent(this, msg);
 		}
 
 		private void btnVoltageHigh_Click(object sender, System.EventArgs e)

@@ -321,6 +321,12 @@ using AlvaRia.TMR.Manager;
 			}
 		}
 
+		private void btnStatus_Click(object sender, System.EventArgs e)
+		{
+			SystemStatusFrm frm = new SystemStatusFrm();
+			frm.ShowDialog();
+		}
+
 		private void btnUnits_Click(object sender, System.EventArgs e)
 		{
 			if (SelectedScale == null) return;
@@ -538,6 +544,7 @@ using AlvaRia.TMR.Manager;
 			this.btnStatus.Size = new Size(54, 22);
 			this.btnStatus.TabIndex = 65;
 			this.btnStatus.Text = "Status";
+			this.btnStatus.Click += new EventHandler(this.btnStatus_Click);
 			//
 			// btnViewAll
 			//

@@ -60,8 +60,8 @@ namespace Zalnolia.quaraRen.UI
             this.AutoScroll = true;
             this.BackColor = System.Drawing.Color.Gainsboro;
             this.ClientSize = new System.Drawing.Size(240, 294);
-            this.Controls.Add(this.myStatusBar);
             this.Controls.Add(this.pnlContent);
+            this.Controls.Add(this.myStatusBar);
             this.Name = "ConfigForm";
             this.Text = "ConfigForm";
             this.ResumeLayout(false);
