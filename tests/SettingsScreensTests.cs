@@ -163,24 +163,29 @@ public class SettingsScreensTests : IDisposable
             new object[] { grid.Rows[1].Capacity, grid.Rows[1].mV, grid.Rows[1].PGAGain, Texts(screen, "txtCellNoise2")[0],
                 Field<OptionBox>(screen, "optCell1").Cells[0].Checked, Field<OptionBox>(screen, "optCell1").Cells[1].Checked });
 
-        // edited in the grid; cell 2 assigned to scale 2; a new gain asks for a reset
-        grid.Rows[1].Capacity = 3000f;
+        // edited in the grid, each cell made current first as a click makes it; cell 2 assigned to scale 2; a new gain asks for a reset
+        var cells = Field<DataGrid>(grid, "myDataGrid");
+        cells.CurrentCell = new DataGridCell(1, 2);
+        Assert.Equal(new DataGridCell(1, 2), cells.CurrentCell);
+        cells[1, 1] = 3000f;
+        cells[1, 2] = 2.5f;
         grid.Rows[1].PGAGain = 4;
         Field<OptionBox>(screen, "optCell2").Cells[1].Checked = true;
         m_Answer = DialogResult.No;
         Click(screen, "btnSave_Click");
         var cell = new LoadCellConfig(2);
         Weigh.ISACProcess.ReadCell(cell);
-        Assert.Equal(new object[] { 3000f, (byte)4, (byte)2 }, new object[] { cell.Capacity, cell.PGAGain, cell.CellAssignment });
+        Assert.Equal(new object[] { 3000f, 2.5f, (byte)4, (byte)2 }, new object[] { cell.Capacity, cell.mV, cell.PGAGain, cell.CellAssignment });
         Assert.Equal(new[] { "Save load cell to ISAC successfully.", "For the load cell gain change to be effected this ISAC must be reset." }, m_Shown);
 
-        // stored, then got back into the device after it changed
+        // stored, the file edited, then got into the device
         Click(screen, "menuItemStore_Click");
-        Weigh.ISACProcess.WriteCell(new LoadCellConfig(2) { Capacity = 1f });
+        string file = Path.Combine("data", "LoadCellConfig.icf");
+        File.WriteAllText(file, File.ReadAllText(file).Replace("\"3000\"", "\"3500\""));
         m_Answer = DialogResult.Yes;
         Click(screen, "menuItemGet_Click");
         Weigh.ISACProcess.ReadCell(cell);
-        Assert.Equal(new object[] { 3000f, (byte)2 }, new object[] { cell.Capacity, cell.CellAssignment });
+        Assert.Equal(new object[] { 3500f, (byte)2 }, new object[] { cell.Capacity, cell.CellAssignment });
 
         m_Shown.Clear();
         Type(screen, "txtCellNoise3", "");

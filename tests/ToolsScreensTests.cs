@@ -215,20 +215,30 @@ public class ToolsScreensTests : IDisposable
         Weigh.ISACProcess.WriteCalLookupMv(1, 1, 0.01f);
         Weigh.ISACProcess.WriteCalLookupWeight(1, 2, 1000f);
         Weigh.ISACProcess.WriteCalLookupMv(1, 2, 2.5f);
+        // scale 1 on cell 2, whose trim factor is 0.985
+        Weigh.ISACProcess.WrireCalibrationTable(2, 0.985f);
+        m_Isac.Send("set 0xF9 2");
+        Weigh.InitScales();
         var ctrl = new CalibrationTablesControl();
         Open(new ConfigForm(ctrl, "Calibration Tables"));
         var table = Get<CalibrationTableGrid>(ctrl, "myCalTableGrid");
         Assert.Equal(new[] { "1 0 0.01", "2 1000 2.5" }, table.Rows.ConvertAll(r => r.Point + " " + r.Weight + " " + r.Output));
         var trim = Get<CalibrationTrimFactorsGrid>(ctrl, "myTrimFactorsGrid");
-        Assert.Equal(1f, Assert.Single(trim.Rows).Value);
+        Assert.Equal("2 0.985", Assert.Single(trim.Rows.ConvertAll(r => r.Cell + " " + r.Value)));
 
-        // edited in the grid, as the keypad writes it
-        Get<DataGrid>(trim, "myDataGrid")[0, 1] = 0.98f;
+        // edited in the grids, each cell made current first as a click makes it
+        var tableGrid = Get<DataGrid>(table, "myDataGrid");
+        var trimGrid = Get<DataGrid>(trim, "myDataGrid");
+        tableGrid.CurrentCell = new DataGridCell(1, 1);
+        trimGrid.CurrentCell = new DataGridCell(0, 1);
+        Assert.Equal(new[] { new DataGridCell(1, 1), new DataGridCell(0, 1) }, new[] { tableGrid.CurrentCell, trimGrid.CurrentCell });
+        tableGrid[1, 1] = "2.6";
+        trimGrid[0, 1] = 0.98f;
         Assert.Equal("Write calibration table to ISAC device successfully.", Click(ctrl, "btSet_Click"));
         Park();
-        Assert.Equal(0.98f, Weigh.ISACProcess.ReadNormalizationVal(1));
+        Assert.Equal(new[] { 2.6f, 1f, 0.98f }, new[] { Weigh.ISACProcess.ReadCalLookupMv(1, 2), Weigh.ISACProcess.ReadNormalizationVal(1), Weigh.ISACProcess.ReadNormalizationVal(2) });
 
-        Get<DataGrid>(table, "myDataGrid")[1, 0] = "heavy";
+        tableGrid[1, 0] = "heavy";
         Assert.Equal("Write calibration table to ISAC device unsuccessfully.", Click(ctrl, "btSet_Click"));
         Park();
         Assert.Equal(1000f, Weigh.ISACProcess.ReadCalLookupWeight(1, 2));

@@ -121,13 +121,16 @@ namespace Zalnolia.quaraRen.UI
         #region Methodes
 
         /// <summary>
-        /// Every add calls ResetBindings so the grid shows the new row at once.
+        /// Every add calls ResetBindings so the grid shows the new row at once; the grid is bound
+        /// again afterwards, as Mono's grid cannot move its current cell to a row it gets from a reset.
         /// </summary>
         public void Add(byte bCell, float fValue)
         {
             GridItem item = new GridItem(bCell, fValue);
+            myDataGrid.DataSource = null;
             m_lstItems.Add(item);
             myBindingSource.ResetBindings(false);
+            myDataGrid.DataSource = myBindingSource;
         }
 
         /// <summary>

@@ -204,6 +204,7 @@ namespace Zalnolia.quaraRen.UI
             // An existing cell id gets its row's values replaced instead of a second row being
             // added.
             GridItem item = FindCell(cell);
+            myDataGrid.DataSource = null;
             if (item == null)
             {
                 item = new GridItem(cell, capacity, mV, pgaGain);
@@ -217,8 +218,10 @@ namespace Zalnolia.quaraRen.UI
                 item.PGAGain = pgaGain;
             }
 
-            // Needed because the list itself sends no change notice.
+            // Needed because the list itself sends no change notice; the grid is bound again
+            // afterwards, as Mono's grid cannot move its current cell to a row it gets from a reset.
             myBindingSource.ResetBindings(false);
+            myDataGrid.DataSource = myBindingSource;
         }
         public void Rebindings()
         {

@@ -40,7 +40,8 @@ namespace Zalnolia.quaraRen.Data
             bool flag;
             try
             {
-                if (!File.Exists("data\\LoadCellConfig.icf"))
+                // The full path, as Mono's File.Exists does not map the backslash of a relative path.
+                if (!File.Exists(Path.GetFullPath("data\\LoadCellConfig.icf")))
                 {
                     return false;
                 }

@@ -125,13 +125,16 @@ namespace Zalnolia.quaraRen.UI
 
         /// <summary>
         /// ResetBindings is needed because List&lt;T&gt; raises no change events for the binding
-        /// source.
+        /// source; the grid is bound again afterwards, as Mono's grid cannot move its current cell
+        /// to a row it gets from a reset.
         /// </summary>
         public void Add(byte point, string weight, string output)
         {
             GridItem g = new GridItem(point, weight, output);
+            myDataGrid.DataSource = null;
             m_lstItems.Add(g);
             myBindingSource.ResetBindings(false);
+            myDataGrid.DataSource = myBindingSource;
         }
     }
 }

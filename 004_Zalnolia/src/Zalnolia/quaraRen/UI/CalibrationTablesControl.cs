@@ -119,8 +119,7 @@ namespace Zalnolia.quaraRen.UI
 					if (IsCellAssigned(SelectedScale.AssignedCell, i))
 					{
 						float val = AlvaRia.TMR.Manager.AppManager.WeighManager.ISACProcess.ReadNormalizationVal(i);
-						string strVal = Util.CustomFormat.Format(val, SelectedScale.PrimaryDecimalPos, 4, "");
-						myTrimFactorsGrid.Add(i, strVal);
+						myTrimFactorsGrid.Add(i, val);
 					}
 				}
 				myTrimFactorsGrid.ReBindings();
@@ -156,12 +155,11 @@ namespace Zalnolia.quaraRen.UI
 			try
 			{
 				AlvaRia.TMR.Manager.AppManager.WeighManager.WeighAccessTimer.Suspend();
-				// Trim rows are written to cells 1 up to the row count, not to the cell numbers
-				// they were loaded from.
+				// Each trim row is written to the cell it was loaded from.
 				for (byte i = 1; i <= myTrimFactorsGrid.Rows.Count; i++)
 				{
 					float val = myTrimFactorsGrid.Rows[i - 1].Value;
-					AlvaRia.TMR.Manager.AppManager.WeighManager.ISACProcess.WrireCalibrationTable(i, val);
+					AlvaRia.TMR.Manager.AppManager.WeighManager.ISACProcess.WrireCalibrationTable(myTrimFactorsGrid.Rows[i - 1].Cell, val);
 				}
 				// The calibration table is written only after all trim factors have been written.
 				WriteCalTable(this.SelectedScale.ScaleNum);
