@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AlvaRia.TMR;
@@ -212,33 +214,51 @@ public class NavigatorTests : IDisposable
         }
     }
     [Fact]
-    public void NavigatorOpensARationsFileIntoTheRationControl()
+    public void NavigatorOpensARationsFileThroughFileOpenRationAndKeepsTheFeederAfterABadFile()
     {
         string file = Path.Combine(RationConfig.Folder, "Heifers.xml");
         string bad = Path.Combine(RationConfig.Folder, "Bad.xml");
         File.WriteAllText(file, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/tmrapp/data/Heifers.xml")).Replace("Feeder A", "Feeder B"));
         AppManager.RationManager.SetFeeder("Feeder A");
         File.WriteAllText(bad, "<Rations>");
+        var form = new TMRForm();
+        var feeder = (MenuItem)Field(form, "mnuFeeder");
         try
         {
-            var ration = new RationCtrl();
-            var ctrl = new OpenRationCtrl(ration);
-            Form frm = Show(ctrl, "Open Ration");
-            var list = (ListBox)Field(ctrl, "lstFiles");
-            Assert.Equal(new object[] { "Bad.xml", "Heifers.xml", "Rations.xml" }, new object[] { list.Items[0], list.Items[1], list.Items[2] });
-            Click(ctrl, "btnOpen_Click");
-            Assert.Equal("Select a rations file.", Status(ctrl));
-            list.SelectedIndex = 0;
-            Click(ctrl, "btnOpen_Click");
-            Assert.Equal("Error in loading ration!", Status(ctrl));
+            // Bad.xml fails to load; Close goes back to the form with the feeder kept
+            var seen = new List<object>();
+            FeedingTests.Dialogs(() => Click(form, "mnuOpenRation_Click"), dlg =>
+            {
+                var ctrl = (OpenRationCtrl)dlg.Controls[0];
+                var list = (ListBox)Field(ctrl, "lstFiles");
+                seen.AddRange(list.Items.Cast<object>().Take(3));
+                Click(ctrl, "btnOpen_Click");
+                seen.Add(Status(ctrl));
+                list.SelectedIndex = 0;
+                Click(ctrl, "btnOpen_Click");
+                seen.Add(Status(ctrl));
+                Click(ctrl, "btnClose_Click");
+            });
+            seen.Add(feeder.Text);
+            seen.Add(feeder.MenuItems.Count);
+            Assert.Equal(new object[] { "Bad.xml", "Heifers.xml", "Rations.xml", "Select a rations file.", "Error in loading ration!", "[Feeder A]", 0 }, seen);
 
-            list.SelectedIndex = 1;
-            Click(ctrl, "btnOpen_Click");
-            Assert.Equal(new[] { "Heifers", "Feeder B" }, new[] { ((Control)Field(ration, "txtRation")).Text, AppManager.RationManager.CurrentFeeder });
-            Assert.False(frm.Visible);
+            // a file with other feeders brings them in
+            bool closed = false;
+            FeedingTests.Dialogs(() => Click(form, "mnuOpenRation_Click"), dlg =>
+            {
+                var ctrl = (OpenRationCtrl)dlg.Controls[0];
+                ((ListBox)Field(ctrl, "lstFiles")).SelectedIndex = 1;
+                Click(ctrl, "btnOpen_Click");
+                closed = !dlg.Visible;
+            });
+            Assert.True(closed);
+            Assert.Equal(new[] { "Heifers", "Feeder B", "[Feeder B]", "Feeder B" },
+                new[] { ((Control)Field(form.RationControl, "txtRation")).Text, AppManager.RationManager.CurrentFeeder, feeder.Text, feeder.MenuItems[0].Text });
         }
         finally
         {
+            form.Dispose();
             File.Delete(file);
             File.Delete(bad);
             AppManager.RationManager.Load();

@@ -74,11 +74,10 @@ namespace AlvaRia.TMR.Manager
             {
                 if (!File.Exists(path)) return false;
 
-                // Both lists and the chosen feeder are cleared only after the file is found, so a
-                // missing file leaves the earlier data in place.
+                // Both lists are cleared only after the file is found, so a missing file leaves
+                // the earlier data in place.
                 m_lstRations.Clear();
                 m_lstFeeders.Clear();
-                m_sSelFeeder = string.Empty;
 
                 XmlDocument doc = new XmlDocument();
                 doc.Load(path);
@@ -129,6 +128,8 @@ namespace AlvaRia.TMR.Manager
             {
                 if (node.Name == "FeederName")
                 {
+                    // A file that brings feeders of its own gives up the chosen feeder.
+                    m_sSelFeeder = string.Empty;
                     AddFeeder(node.InnerText);
                 }
             }
