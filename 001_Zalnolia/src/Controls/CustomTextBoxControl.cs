@@ -22,6 +22,9 @@ namespace Zalnolia.Controls
 
         // custom keypad control
         private static KeypadControl m_Keypad = null;
+
+        // box whose handlers are currently attached to the shared keypad
+        private static CustomTextBoxControl m_KeypadOwner = null;
         #endregion
 
         #region constructor
@@ -73,8 +76,14 @@ namespace Zalnolia.Controls
             {
                 return;
             }
-            // These subscriptions must be balanced by HideKeypad, or each focus adds another
-            // handler to the shared keypad.
+            // The handlers of the box that showed the keypad last are detached first, so only this
+            // box takes the next entry even when focus moved on before enter or cancel.
+            if (m_KeypadOwner != null)
+            {
+                m_Keypad.OnEntered -= new System.EventHandler(m_KeypadOwner.OnEnteredHandler);
+                m_Keypad.OnCanceled -= new System.EventHandler(m_KeypadOwner.OnCanceledHandler);
+            }
+            m_KeypadOwner = this;
             m_Keypad.OnEntered += new System.EventHandler(this.OnEnteredHandler);
             m_Keypad.OnCanceled += new System.EventHandler(this.OnCanceledHandler);
 
