@@ -81,10 +81,10 @@ namespace Zalnolia.Controls
                     return;
 
                 m_borderColor = value;
-                // The +2 covers the 2-pixel inset of the filled area, so the repaint reaches the
-                // right end of the fill.
+                // The border runs round the whole control, so the repaint takes at least its full
+                // width; the +2 covers the 2-pixel inset of the filled area.
                 int nProgressWidth = GetActualCordinateVal(m_nValue) + 2;
-                Rectangle repaintRect = new Rectangle(ClientRectangle.X, ClientRectangle.Y, nProgressWidth, ClientRectangle.Height);
+                Rectangle repaintRect = new Rectangle(ClientRectangle.X, ClientRectangle.Y, Math.Max(nProgressWidth, ClientRectangle.Width), ClientRectangle.Height);
                 Invalidate(repaintRect);
             }
         }
