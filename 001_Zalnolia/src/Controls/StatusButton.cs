@@ -87,6 +87,7 @@ namespace Zalnolia.Controls
                 m_BackImage = value;
                 if (m_BackImage != null)
                     Size = m_BackImage.Size;
+                Invalidate();
             }
         }
 
