@@ -330,14 +330,13 @@ namespace AlvaRia.TMR
         }
 
         /// <summary>
-        /// If the setup dialog is cancelled the timer stays suspended until Connect is used.
+        /// The timer is suspended while the setup dialog is open and restarted when it closes.
         /// </summary>
         private void mnuConnectSetup_Click(object sender, EventArgs e)
         {
             AppManager.WeighManager.WeighAccessTimer.Suspend();
             BTComPortFrm form = new BTComPortFrm();
-            if (ShowDialog(form) != DialogResult.OK)
-                return;
+            ShowDialog(form);
             AppManager.WeighManager.WeighAccessTimer.Start(250);
         }
 
