@@ -127,8 +127,8 @@ namespace AlvaRia.TMR.UI {
                 // ready. Otherwise the click does nothing.
                 if ((selectedScale != null) && AppManager.WeighManager.ISACProcess.IsReady) {
                     AppManager.WeighManager.WeighAccessTimer.Suspend();
-                    AppManager.WeighManager.ISACProcess.Zero(selectedScale);
-                    AppManager.WeighManager.WeighAccessTimer.Start(250);
+                    try { AppManager.WeighManager.ISACProcess.Zero(selectedScale); }
+                    finally { AppManager.WeighManager.WeighAccessTimer.Start(250); }
                     this.DisplayWeigh(0f);
                 }
             } catch (Exception exception) {
@@ -142,11 +142,14 @@ namespace AlvaRia.TMR.UI {
             } else {
                 this.myProgressBar.Value = 0;
                 this.btnUnload.Enabled = false;
+                bool bLoadEnabled = this.btnLoad.Enabled;
+                this.btnLoad.Enabled = false;
                 this.EnableNextButton(false);
                 this.ChangeStatus(Status.Unload);
                 this.m_nIndex = 0;
                 this.SetUnloadInfo(this.SelectedRation);
                 if (!this.UnloadIngredient()) {
+                    this.btnLoad.Enabled = bLoadEnabled;
                     this.btnUnload.Enabled = true;
                 }
             }
@@ -163,6 +166,7 @@ namespace AlvaRia.TMR.UI {
 
         private void cboRation_SelectedIndexChanged(object sender, EventArgs e) {
             if (this.cboRation.SelectedIndex != -1) {
+                this.txtCows.Tag = null;
                 this.txtCows.Text = this.CountCows.ToString();
                 this.DisplayWeigh(AppManager.RationManager.CalRationAmountFed(this.SelectedRation));
             }
