@@ -13,6 +13,8 @@ namespace Zalnolia.quaraRen.Commands
 
         private byte m_nCode;
 
+        private bool m_bRead;
+
         /// <summary>
         /// Constructing with a code always makes a write; constructing with only the drop address
         /// makes a read.
@@ -26,6 +28,7 @@ namespace Zalnolia.quaraRen.Commands
         public AlgorithmErrorSMCmd( byte dropAddress )
             : base( AccessMode.READ, ADDRESS, dropAddress)
         {
+            m_bRead = true;
         }
 
         public byte ErrorCode
@@ -36,7 +39,7 @@ namespace Zalnolia.quaraRen.Commands
 
         public override byte[] Marshal()
         {
-            if ( CommandId == READ )
+            if ( m_bRead )
             {
                 return Marshal( DropAddress );
             }
