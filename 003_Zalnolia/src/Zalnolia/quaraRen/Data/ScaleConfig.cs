@@ -387,8 +387,8 @@ namespace Zalnolia.quaraRen.Data
             XmlHelper.CreateAttribute(lXmlConfig, "AssignedCell", this.AssignedCell);
             XmlHelper.CreateAttribute(lXmlConfig, "Graduation", this.Graduation);
             XmlHelper.CreateAttribute(lXmlConfig, "PrimaryUnit", this.PrimaryUnit);
-            // SecondUnit and Convertion are read by Load but are never written here, so after a
-            // save and reload they keep their in-memory defaults.
+            XmlHelper.CreateAttribute(lXmlConfig, "SecondUnit", this.SecondUnit);
+            XmlHelper.CreateAttribute(lXmlConfig, "Convertion", this.Convertion);
             XmlHelper.CreateAttribute(lXmlConfig, "PrimaryUnitSelected", this.PrimaryUnitSelected);
             XmlHelper.CreateAttribute(lXmlConfig, "PrimaryDecimalPos", this.PrimaryDecimalPos);
             XmlHelper.CreateAttribute(lXmlConfig, "SecondDecimalPos", this.SecondDecimalPos);
