@@ -736,8 +736,8 @@ namespace Zalnolia.quaraRen.Process
 #region State machine
         /// <summary>
         /// Selects state nState, starts the device state machine, polls until the status command is
-        /// echoed, and then reads the error code. The error code is checked only for a reply of 4,
-        /// and its value is never inspected.
+        /// echoed, and then reads the error code. The error code reply is checked for 4, and a code
+        /// with any of its low 7 bits set throws.
         /// </summary>
         private void ProcessAlgorithmState(byte nState)
         {
@@ -786,6 +786,11 @@ namespace Zalnolia.quaraRen.Process
             if (reply == 4 || AppManager.WeighManager.ISACConfig.DropAddress != address)
             {
                 throw new ProtocolException("Error in getting state machine code.");
+            }
+            byte code = ((AlgorithmErrorSMCmd)cmd).ErrorCode;
+            if ((code & 127) != 0)
+            {
+                throw new ProtocolException(code, NAKDefinition.GetNAKString(code));
             }
         }
 
@@ -1164,8 +1169,8 @@ namespace Zalnolia.quaraRen.Process
         }
 
         /// <summary>
-        /// Same timer suspension as the read. A failed write is silently dropped and leaves the
-        /// earlier fields already written.
+        /// Same timer suspension as the read. A failed write reaches the caller after the timer restarts
+        /// and leaves the earlier fields already written.
         /// </summary>
         public void WriteSetpointsDataToISAC(Output setpoint, byte nOutput)
         {        
@@ -1178,10 +1183,6 @@ namespace Zalnolia.quaraRen.Process
                 WriteDigitalOperator(setpoint.DigitalOperator, nOutput);
                 WriteDigitalSetpoints(setpoint.DigitalSetpoints, nOutput);
                 WriteDigitalVariable(setpoint.DigitalVariable, nOutput);
-            }
-            catch
-            {
-            
             }
             finally
             {
