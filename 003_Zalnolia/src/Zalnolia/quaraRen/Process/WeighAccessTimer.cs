@@ -25,6 +25,7 @@ namespace Zalnolia.quaraRen.Process
         /// </summary>
         private ManualResetEvent m_ReleaseEvent = new ManualResetEvent(true);
         private bool m_bSuspend = false;
+        private bool m_bReading = false;
 
         #endregion Member Fields
 
@@ -57,6 +58,7 @@ namespace Zalnolia.quaraRen.Process
                     return;
                 }
                 m_ReleaseEvent.Reset();
+                m_bReading = true;
 
                 // Scale numbers sent to the device are 1-based, while ScaleConfigs is 0-based.
                 for (byte i = 1; i <= 4; i++)
@@ -74,6 +76,7 @@ namespace Zalnolia.quaraRen.Process
                     this.RaiseWeighChanged(i, weigh);
                 }
 
+                m_bReading = false;
                 m_ReleaseEvent.Set();
                 m_Timer.Enabled = true;//Enable fire timer event.
             }
@@ -82,6 +85,7 @@ namespace Zalnolia.quaraRen.Process
                 // After any failure, polling stays stopped and suspended. Only Start resumes it.
                 m_Timer.Enabled = false;
                 m_bSuspend = true;
+                m_bReading = false;
                 m_ReleaseEvent.Set();
                 // Disposed only while ready; then a reconnect is requested.
                 if (AppManager.WeighManager.ISACProcess.IsReady)
@@ -124,6 +128,9 @@ namespace Zalnolia.quaraRen.Process
         {
             this.m_bSuspend = true;
             this.m_Timer.Enabled = false;
+            // Called from within the tick on this thread; the read cannot finish while we wait.
+            if (m_bReading)
+                return;
             // Waits in 250 ms slices and pumps messages in between, because the tick runs on this
             // same UI thread. Blocking outright would stop the UI from processing events.
             while (true)
