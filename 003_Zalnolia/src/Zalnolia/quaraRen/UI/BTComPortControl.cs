@@ -518,11 +518,25 @@ namespace Zalnolia.quaraRen.UI
             MessageBox.Show("If Bluetooth Browser is popup, please select a Bluetooth device?", "PDAWeigh"
                 , MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
 
+            int nBoudRate, nParity, nDataBits;
+            try
+            {
+                nBoudRate = this.BoudRate;
+                nParity = this.Parity;
+                nDataBits = this.DataBits;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "PDAWeigh"
+                    , MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                return;
+            }
+
             foreach (string item in this.cboPorts.Items)
             {
                 // The current speed, parity and data-bit settings are used for every probe, and
                 // the first port that answers is selected.
-                if (AppManager.WeighManager.CheckBluePort(item, this.BoudRate, this.Parity, this.DataBits))
+                if (AppManager.WeighManager.CheckBluePort(item, nBoudRate, nParity, nDataBits))
                 {
                     this.cboPorts.SelectedItem = item;
                     MessageBox.Show("Bluetooth device is found.", "PDAWeigh"
