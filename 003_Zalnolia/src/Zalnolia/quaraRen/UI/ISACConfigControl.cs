@@ -56,6 +56,7 @@ namespace Zalnolia.quaraRen.UI
 			InitializeComponent();
 
             cboOptionCards.DropDownStyle = ComboBoxStyle.DropDownList;
+            txtAddress.Maximum = byte.MaxValue;
             m_bChanged = false;
 		}
 
@@ -403,7 +404,15 @@ namespace Zalnolia.quaraRen.UI
 		{
             if (!IsValidData())
                 return;
-			UpdateISACConfig(m_ISACConfig);
+            try
+            {
+                UpdateISACConfig(m_ISACConfig);
+            }
+            catch (Exception ex)
+            {
+                RaiseStatusChangedEvent(this, ex.Message);
+                return;
+            }
             // The single & is deliberate: WritetoISAC always runs, and the reset prompt appears
             // only when the write succeeded and the name changed.
             if (WritetoISAC() & m_bChanged)
