@@ -22,6 +22,7 @@ namespace Zalnolia.quaraRen.UI {
 			}
 			set {
 				this.m_LedColor = value;
+				this.Invalidate();
 			}
 		}
 		
