@@ -296,7 +296,10 @@ namespace Zalnolia.quaraRen.UI
         private void OnParentChanged(object sender, EventArgs e)
         {
             Form parentForm = this.TopLevelControl as Form;
-            parentForm.Closing += new CancelEventHandler(OnFormClosing);
+            if (parentForm != null)
+            {
+                parentForm.Closing += new CancelEventHandler(OnFormClosing);
+            }
 
         }
         private void OnFormClosing(object sender, CancelEventArgs e)
