@@ -88,7 +88,7 @@ namespace Zalnolia.quaraRen.UI
 			// 
 			this.chkAutoConnectLastUsedDevice.Checked = true;
 			this.chkAutoConnectLastUsedDevice.CheckState = System.Windows.Forms.CheckState.Checked;
-			this.chkAutoConnectLastUsedDevice.Enabled = false;
+			this.chkAutoConnectLastUsedDevice.Enabled = true;
 			this.chkAutoConnectLastUsedDevice.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular);
 			this.chkAutoConnectLastUsedDevice.Location = new System.Drawing.Point(24, 63);
 			this.chkAutoConnectLastUsedDevice.Name = "chkAutoConnectLastUsedDevice";
@@ -200,6 +200,7 @@ namespace Zalnolia.quaraRen.UI
 			this.chkAutoConnectLastUsedDevice.Checked = AppManager.WeighManager.ISACConfig.AutoConnectISAC;
 			this.chkDiscoverISACDevice.Checked = AppManager.WeighManager.ISACConfig.DiscoverISAC;
 			this.chkDisplaySingleScale.Checked = AppManager.WeighManager.ISACConfig.SingleScaleMode;
+			this.chkAutoConnectLastUsedDevice.Enabled = this.chkDiscoverISACDevice.Checked;
 		}
 
 		/// <summary>
