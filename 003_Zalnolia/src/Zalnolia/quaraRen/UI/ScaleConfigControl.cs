@@ -93,10 +93,11 @@ namespace Zalnolia.quaraRen.UI
             catch (Exception ex)
             {
                 RaiseStatusChangedEvent(this, ex.Message);
+                return;
             }   // try-catch
 
-            // This sits outside the try, so the write to the device also runs when copying the
-            // edits threw.
+            // This sits outside the try; when copying the edits threw, the catch returns before
+            // the write to the device.
             this.WritetoISAC();
         }
 
