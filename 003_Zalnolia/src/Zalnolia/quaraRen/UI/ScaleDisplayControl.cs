@@ -309,11 +309,10 @@ using AlvaRia.TMR.Manager;
 				ScaleConfig config = SelectedScale;
 				if ( (config == null) || (!AppManager.WeighManager.ISACProcess.IsReady) ) return;
 
-				// Unlike the tare handler, this restart is skipped if Zero throws, so the timer
-				// stays suspended.
+				// As in the tare handler, the timer is restarted even if Zero throws.
 				AppManager.WeighManager.WeighAccessTimer.Suspend();
-				AppManager.WeighManager.ISACProcess.Zero(config);
-				AppManager.WeighManager.WeighAccessTimer.Start(250);
+				try { AppManager.WeighManager.ISACProcess.Zero(config); }
+				finally { AppManager.WeighManager.WeighAccessTimer.Start(250); }
 			}
 			catch (Exception ex)
 			{
@@ -362,9 +361,8 @@ using AlvaRia.TMR.Manager;
             if (connected)
             {
                 myStatusBar.Text = "Connected";
-                // If no scale is selected, SelectedScale is null and DisplaySelectedScale throws
-                // on config.ScaleName.
-                DisplaySelectedScale(SelectedScale);
+                // If no scale is selected, SelectedScale is null and nothing is displayed.
+                if (SelectedScale != null) DisplaySelectedScale(SelectedScale);
             }
             else
                 myStatusBar.Text = "Not connected";
