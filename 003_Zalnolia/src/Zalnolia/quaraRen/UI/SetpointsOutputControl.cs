@@ -71,9 +71,10 @@ namespace Zalnolia.quaraRen.UI
 		/// </summary>
 		public void DisplayControl()
 		{
-			// A variable code with no match gives -1, which leaves the output combo with no
-			// selection.
-			cboOutput.SelectedIndex = GetIndex( Output.DigitalVariable);
+			// A variable code with no match gives -1, and one past the listed outputs is shown as
+			// -1 too, which leaves the output combo with no selection.
+			int outputIndex = GetIndex( Output.DigitalVariable);
+			cboOutput.SelectedIndex = outputIndex < cboOutput.Items.Count ? outputIndex : -1;
 
 			// Display the on off
 			OnOff( Output.DigitalHostForce == 1);
@@ -209,7 +210,7 @@ namespace Zalnolia.quaraRen.UI
 		private void InitComboBoxes()
 		{
 			this.cboOutput.DropDownStyle = ComboBoxStyle.DropDownList;
-			this.cboOutput.DropDownStyle = ComboBoxStyle.DropDownList;
+			this.comboOperator.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.comboMode.DropDownStyle = ComboBoxStyle.DropDownList;
 
 			InitModeComboBoxes();
