@@ -72,11 +72,11 @@ namespace Zalnolia.quaraRen.UI
             // 
             // myCheckStyle
             // 
-            this.myCheckStyle.FalseValue = ((byte)(0));
+            this.myCheckStyle.FalseValue = false;
             this.myCheckStyle.HeaderText = "ISAC Module Error";
             this.myCheckStyle.MappingName = "IsSetCell1";
             this.myCheckStyle.Width = 115;
-            this.myCheckStyle.TrueValue = ((byte)(1));
+            this.myCheckStyle.TrueValue = true;
             this.myCheckStyle.NullValue = ((byte)(2));
             // 
             // myColStyle
