@@ -673,7 +673,7 @@ namespace Zalnolia.quaraRen.UI
             {
                 foreach (ScaleConfig scale in AppManager.WeighManager.ScaleConfigs)
                 {
-                    if ((scale.AssignedCell & 0x08) == 0x08)
+                    if (scale == this.SelectedScale && (scale.AssignedCell & 0x08) == 0x08)
                     {
                         return true;
                     }
