@@ -18,15 +18,14 @@ namespace Zalnolia.quaraRen.Util
         public static string Format(float data, float pos, int len, string unit)
         {
             int scaler = 1;
-            // Dividing and multiplying back by the same power of ten drops only the fraction after
-            // the truncation below through the int cast in the format? Note: the float itself is
-            // restored, so rounding comes from the zero-decimal format.
+            // Dividing by a power of ten, rounding to a whole number and multiplying back
+            // rounds data to 10^-pos when pos is negative.
             for (float p = pos; p < 0; ++p)
             {
                 data /= 10;
                 scaler *= 10;
             }
-            data *= scaler;
+            data = (float)System.Math.Round(data) * scaler;
             byte n = 0;
             int intData = (int)data;
             // Counts integer digits; 0 counts as zero digits.
