@@ -88,6 +88,22 @@ namespace Zalnolia.quaraRen.Util
                         default:
                             return 1.0f;
                     }
+                case "KG":
+                    switch (toUnit.ToUpper())
+                    {
+                        case "LB":
+                            return 1000.0f / 453.59237f;
+                        case "OZ":
+                            return 1000.0f / 28.349523f;
+                        case "TN":
+                            return 1.0f / 907.18475f;
+                        case "T":
+                            return 1.0f / 1000.0f;
+                        case "G":
+                            return 1000.0f;
+                        default:
+                            return 1.0f;
+                    }
                 case "G":
                     switch (toUnit.ToUpper())
                     {
