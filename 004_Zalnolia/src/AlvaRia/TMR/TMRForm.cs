@@ -220,8 +220,8 @@ namespace AlvaRia.TMR
         }
 
         /// <summary>
-        /// Every exception, including a base.OnLoad failure, is swallowed. If something fails
-        /// before RegisterEvents, the form shows with no weigh updates and no message.
+        /// Every exception, including a base.OnLoad failure, is caught and shown in a message box.
+        /// If something fails before RegisterEvents, the form shows with no weigh updates.
         /// </summary>
         protected override void OnLoad(EventArgs e)
         {            
@@ -247,7 +247,10 @@ namespace AlvaRia.TMR
                 TMRView view = RationControl as TMRView;
                 if (view != null) { view.InitView(); }
             }
-            catch{}
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         /// <summary>
