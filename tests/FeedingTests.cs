@@ -207,6 +207,43 @@ public class FeedingTests : IDisposable
     }
 
     [Fact]
+    public void FeedingOffersUnloadAfterASingleIngredientAndGoesBackToTheLiveWeightWhenThereIsNoPen()
+    {
+        // ration Dry with Straw alone: the whole 600 of Pen 3
+        m_Isac.Send("1 1000");
+        Click(m_Ration, "btnRation");
+        m_Ration.SelectedRation.Ingredients.RemoveAt(1);
+        string[] before = Directory.GetFiles(AppManager.DataFolder, "Load*.xml");
+        ClickBetweenRounds("btnLoad");
+        Fill("1000", "-600", false);
+        Fill("1598", "-2", true);
+        Pump(() => Text("myStatusBar") == "Load Completed");
+        NewRecord(AppManager.DataFolder, "Load*.xml", before);
+        // Unload and Load share their place: Unload is the one on top
+        Control unload = Field<Control>(m_Ration, "btnUnload");
+        Assert.True(unload.Enabled);
+        Assert.True(unload.Parent.Controls.GetChildIndex(unload) < unload.Parent.Controls.GetChildIndex(Field<Control>(m_Ration, "btnLoad")));
+
+        m_Ration.SelectedRation.Pens.Clear();
+        // the live weight goes on while the message is up, and after it
+        string[] seen = null;
+        Dialogs(() => Click(m_Ration, "btnUnload"), box =>
+        {
+            m_Isac.Send("1 1300");
+            for (int i = 0; i < 500 && Text("lblWeigh") != "1300 "; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            seen = new[] { Field<string>(box, "msgbox_text"), Text("lblWeigh") };
+            box.Close();
+        });
+        Assert.Equal(new[] { "There is no pens!", "1300 " }, seen);
+        m_Isac.Send("1 1400");
+        Pump(() => Text("lblWeigh") == "1400 ");
+    }
+
+    [Fact]
     public void FeedingSetsCowsAndDryMatterOnlyWhereTheRationsFileAllows()
     {
         RationConfig high = m_Ration.SelectedRation;

@@ -210,6 +210,7 @@ namespace AlvaRia.TMR.UI
 					m_loadInfo.EndTime = System.DateTime.Now;				
 					ChangeStatus(Status.None);				
 					btnUnload.Enabled = true;
+					btnUnload.BringToFront();
 					m_nIndex = 0;
 					// The load record is written with the ration's pens only after every
 					// ingredient has been passed.
@@ -280,6 +281,7 @@ namespace AlvaRia.TMR.UI
 			}
 			if(ration.Pens.Count == 0)
 			{
+				ChangeStatus(Status.None);
 				MessageBox.Show ("There is no pens!","TMR Navigator");
 				return false;
 			}
