@@ -21,7 +21,9 @@ namespace Zalnolia.quaraRen.Commands
     /// </summary>
     public CellSensitivityCmd(byte nCellId, AccessMode mode, byte dropAddress)
       : base(mode, (ushort)GetAddress(0x11, nCellId), dropAddress)
-    { }
+    {
+      this.m_mode = mode;
+    }
 
     /// <summary>
     /// Write constructor; the cell id selects the address combined with 0x11.
@@ -47,7 +49,7 @@ namespace Zalnolia.quaraRen.Commands
 
     public override byte[] Marshal()
     {
-      if (CommandId == (byte)(AccessMode.Read))
+      if (m_mode == AccessMode.READ)
         return Marshal(DropAddress);
 
       // A read sends only the drop address; a write appends the sensitivity float.
@@ -66,5 +68,6 @@ namespace Zalnolia.quaraRen.Commands
     }
 
     float m_fSensitivity;
+    private AccessMode m_mode;
   }
 }
