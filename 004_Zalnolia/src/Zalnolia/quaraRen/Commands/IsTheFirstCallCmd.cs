@@ -15,6 +15,7 @@ namespace Zalnolia.quaraRen.Commands
 		public IsTheFirstCallCmd(AccessMode mode, byte dropAddress)
 			: base(mode, (byte)(ADDRESS), dropAddress)
 		{
+			this.m_mode = mode;
 		}
 
 		public IsTheFirstCallCmd(byte nFirstCall, AccessMode mode, byte dropAddress)
@@ -42,7 +43,7 @@ namespace Zalnolia.quaraRen.Commands
 
 		public override byte[] Marshal()
 		{
-			if (CommandId == (byte)(AccessMode.Read))
+			if (this.m_mode == AccessMode.READ)
 				return Marshal(DropAddress);
 
 			// A write sends the flag as one byte after the drop address.
@@ -58,5 +59,6 @@ namespace Zalnolia.quaraRen.Commands
 		}
 
 		byte m_nIsFirstCall;
+		AccessMode m_mode;
 	}
 }
