@@ -241,6 +241,7 @@ namespace Zalnolia.quaraRen.UI
             for (byte i = 1; i <= 4; i++)
             {
                 lstScale[i - 1] = new ScaleConfig(i);
+                lstScale[i - 1].Convertion = AppManager.WeighManager.ScaleConfigs[i - 1].Convertion;
             }
 
             UpdateScaleConfigs(lstScale);
