@@ -331,11 +331,14 @@ namespace Zalnolia.quaraRen.UI
 
 		public override void Initialize()
 		{
-            // All three unit labels show the selected scale's primary unit. This throws if no
-            // scale is selected, although Init allows for that case.
-            lblUnit0.Text = AppManager.WeighManager.SelectedScale.PrimaryUnit;
-            lblUnit1.Text = AppManager.WeighManager.SelectedScale.PrimaryUnit;
-            lblUnit2.Text = AppManager.WeighManager.SelectedScale.PrimaryUnit;
+            // All three unit labels show the selected scale's primary unit. If no scale is
+            // selected, the default labels are kept, as Init allows for that case.
+            if (AppManager.WeighManager.SelectedScale != null)
+            {
+                lblUnit0.Text = AppManager.WeighManager.SelectedScale.PrimaryUnit;
+                lblUnit1.Text = AppManager.WeighManager.SelectedScale.PrimaryUnit;
+                lblUnit2.Text = AppManager.WeighManager.SelectedScale.PrimaryUnit;
+            }
 		}
 
 		public override void UnInitialize()
