@@ -95,6 +95,25 @@ namespace Zalnolia.quaraRen.Util
                     }
                     break;
 
+                case "KG":
+                    switch ( toUnit.ToUpper() )
+                    {
+                        case "LB":
+                            return 2.2046226f;
+
+                        case "OZ":
+                            return 35.27396f;
+                        case "TN":
+                            return 0.0011023113f;
+                        case "T":
+                            return 0.001f;
+                        case "G":
+                            return 1000f;
+                        default:
+                            break;
+                    }
+                    break;
+
                 case "G":
                     switch ( toUnit.ToUpper() )
                     {
