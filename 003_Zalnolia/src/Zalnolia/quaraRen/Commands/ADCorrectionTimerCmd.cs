@@ -46,7 +46,7 @@ namespace Zalnolia.quaraRen.Commands
 		public override byte[] Marshal()
 		{
 			// 0x42 is compared as the ISAC read id; reads send only the drop address.
-			if(CommandId == 0x42)
+			if(CommandId == READ_COMMAND)
 				return Marshal(DropAddress);
 			
 			// The timer goes out as three 7-bit groups holding all 16 bits.

@@ -1,4 +1,5 @@
 using Zalnolia.quaraRen;
+using Zalnolia.quaraRen.Protocol;
 using Zalnolia.quaraRen.Util;
 
 namespace Zalnolia.quaraRen.Commands
@@ -46,7 +47,7 @@ namespace Zalnolia.quaraRen.Commands
         public override byte[] Marshal()
         {
             // 0x44 is the read id from GetCommand, so reads carry no payload.
-            if(CommandId == 0x44)
+            if(CommandId == ISACProtocol.STATE_MACHINE_READING)
                 return Marshal(DropAddress);
             // The state byte goes out as two 7-bit groups.
             return Marshal(DropAddress, State);

@@ -36,7 +36,7 @@ namespace Zalnolia.quaraRen.Commands
 
 		public override byte[] Marshal() 
 		{
-			if(CommandId == 0x42)
+			if(CommandId == READ_COMMAND)
 				return Marshal(DropAddress);
 			return Marshal(DropAddress, Weight);	
 		}

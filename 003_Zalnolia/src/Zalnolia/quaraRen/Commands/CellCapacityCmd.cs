@@ -36,7 +36,7 @@ namespace Zalnolia.quaraRen.Commands
         public override byte[] Marshal()
         {
             // With id 0x42 only the drop address is marshalled. Otherwise Capacity follows.
-            if ((int)CommandId == 0x42)
+            if (CommandId == READ_COMMAND)
             {
                 return Marshal(DropAddress);
             }

@@ -36,7 +36,7 @@ namespace Zalnolia.quaraRen.Commands
         public override byte[] Marshal()
         {
             // Under id 0x42 the value is left out. Every other id carries CorrectedCell.
-            if ((int)CommandId == 0x42)
+            if (CommandId == READ_COMMAND)
             {
                 return Marshal(DropAddress);
             }

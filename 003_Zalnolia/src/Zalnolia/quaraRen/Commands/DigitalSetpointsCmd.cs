@@ -39,7 +39,7 @@ namespace Zalnolia.quaraRen.Commands
         public override byte[] Marshal()
         {
             // Id 0x42 omits the setpoint. Other ids send DigitalSetPoint.
-            if ((int)CommandId == 0x42)
+            if (CommandId == READ_COMMAND)
             {
                 return Marshal(DropAddress);
             }

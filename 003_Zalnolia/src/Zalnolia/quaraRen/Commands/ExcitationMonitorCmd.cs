@@ -36,7 +36,7 @@ namespace Zalnolia.quaraRen.Commands
         public override byte[] Marshal()
         {
             // Under id 0x42 only the drop address goes out. Other ids add Excitation.
-            if ((int)CommandId == 0x42)
+            if (CommandId == READ_COMMAND)
             {
                 return Marshal(DropAddress);
             }

@@ -39,7 +39,7 @@ namespace Zalnolia.quaraRen.Commands
 		public override byte[] Marshal() 
 		{
 			// Id 0x42 sends only the drop address; otherwise the 16-bit voltage is sent.
-			if(CommandId == 0x42)
+			if(CommandId == READ_COMMAND)
 				return Marshal(DropAddress);
 			return Marshal(DropAddress, Voltage);	
 		}

@@ -50,7 +50,7 @@ namespace Zalnolia.quaraRen.Commands
 		{
 			// 0x42 is compared as the read command id; a read sends only the drop address, without
 			// data.
-			if(CommandId == 0x42)
+			if(CommandId == READ_COMMAND)
 				return Marshal(DropAddress);
 			// The name is padded to 16 characters; a longer name makes the string conversion
 			// return null.

@@ -56,7 +56,7 @@ namespace Zalnolia.quaraRen.Commands
         /// </summary>
         public override byte[] Marshal()
         {
-            if (CommandId == 'B')
+            if (CommandId == READ_COMMAND)
                 return Marshal(DropAddress);
             return Marshal(DropAddress, IsFirstCall);
         }

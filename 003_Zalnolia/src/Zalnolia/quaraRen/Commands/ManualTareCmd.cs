@@ -36,7 +36,7 @@ namespace Zalnolia.quaraRen.Commands
         public override byte[] Marshal()
         {
             // Id 0x42 sends only the drop address. Any other id also sends Weight.
-            if ((int)CommandId == 0x42)
+            if (CommandId == READ_COMMAND)
             {
                 return Marshal(DropAddress);
             }

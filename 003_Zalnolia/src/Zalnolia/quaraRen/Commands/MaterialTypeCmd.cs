@@ -33,7 +33,7 @@ namespace Zalnolia.quaraRen.Commands
         
         public override byte[] Marshal()
         {
-            if (this.CommandId == 0x42) //Read 
+            if (this.CommandId == READ_COMMAND) //Read 
                 return this.Marshal(this.DropAddress);
             else  //Write
                 return this.Marshal(this.DropAddress, this.MaterialType); 

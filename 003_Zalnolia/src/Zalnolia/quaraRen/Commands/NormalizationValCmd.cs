@@ -35,7 +35,7 @@ namespace Zalnolia.quaraRen.Commands
 		public override byte[] Marshal() 
 		{
 			// Id 0x42 sends only the drop address; otherwise Value travels as the payload.
-			if(CommandId == 0x42)
+			if(CommandId == READ_COMMAND)
 				return Marshal(DropAddress);
 			return Marshal(DropAddress, Value);	
 		}

@@ -30,7 +30,7 @@ namespace Zalnolia.quaraRen.Commands
 		{
             // Command id 66 sends only the drop address, so the gain byte goes out only in the
             // other command forms.
-            if(CommandId == 66)
+            if(CommandId == READ_COMMAND)
                 return Marshal(DropAddress);
 
             return Marshal(DropAddress, PGAGain);

@@ -31,7 +31,7 @@ namespace Zalnolia.quaraRen.Commands
         public override byte[] Marshal()
         {
             // A read sends only the drop address. A write also sends the single Samples byte.
-            if (this.CommandId == 0x42) //Read 
+            if (this.CommandId == READ_COMMAND) //Read 
                 return this.Marshal(this.DropAddress);
             else  //Write
                 return this.Marshal(this.DropAddress, this.Samples);

@@ -30,7 +30,7 @@ namespace Zalnolia.quaraRen.Commands
         public override byte[] Marshal()
         {
             // Id 0x42 sends only the drop address. Otherwise Mv follows it.
-            if ((int)CommandId == 0x42)
+            if (CommandId == READ_COMMAND)
             {
                 return Marshal(DropAddress);
             }

@@ -46,7 +46,7 @@ namespace Zalnolia.quaraRen.Commands
         {
             // 0x42 is taken as the read command id. Any other id sends the version as the write
             // payload.
-            if (CommandId == 0x42) //Read 
+            if (CommandId == READ_COMMAND) //Read 
                 return this.Marshal(this.DropAddress);                       
             else  //Write
                 return this.Marshal(this.DropAddress, this.Version); 

@@ -1,4 +1,5 @@
 using System;
+using Zalnolia.quaraRen.Protocol;
 using Zalnolia.quaraRen.Util;
 
 namespace Zalnolia.quaraRen.Commands
@@ -34,7 +35,7 @@ namespace Zalnolia.quaraRen.Commands
     {
             // Command id 68 sends only the drop address with no status byte, so the request
             // carries no payload.
-            if(CommandId == 68)
+            if(CommandId == ISACProtocol.STATE_MACHINE_READING)
                 return Marshal(DropAddress);
 
             return Marshal(DropAddress, Status);

@@ -40,7 +40,7 @@ namespace Zalnolia.quaraRen.Commands
         public override byte[] Marshal()
         {
             // With id 0x42 the tare mode is not sent. Otherwise TareMode follows the drop address.
-            if ((int)CommandId == 0x42)
+            if (CommandId == READ_COMMAND)
             {
                 return Marshal(DropAddress);
             }

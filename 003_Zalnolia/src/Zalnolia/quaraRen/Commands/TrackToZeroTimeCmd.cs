@@ -97,9 +97,9 @@ namespace Zalnolia.quaraRen.Commands
 
         public override byte[] Marshal()
         {
-            // This compares against the literal 0x42, while the other commands compare against
-            // CommandId_e.GetValue. Any other id sends Value as a ushort payload.
-            if (CommandId == 0x42)
+            // The read id sends only the drop address. Any other id sends Value as a ushort
+            // payload.
+            if (CommandId == READ_COMMAND)
             {
                 return base.Marshal(DropAddress);
             }

@@ -39,7 +39,7 @@ namespace Zalnolia.quaraRen.Commands
         public override byte[] Marshal()
         {
             // With CommandId 0x42 only the drop address is sent. Any other id also sends Voltage.
-            if ((int)CommandId == 0x42)
+            if (CommandId == READ_COMMAND)
             {
                 return Marshal(DropAddress);
             }

@@ -42,7 +42,7 @@ namespace Zalnolia.quaraRen.Commands
         {
             // With CommandId 66 the frame carries only the drop address; any other id also sends
             // the reference value.
-            if (CommandId == 66) return Marshal(DropAddress);
+            if (CommandId == READ_COMMAND) return Marshal(DropAddress);
 
             return Marshal(DropAddress, Reference);
         }

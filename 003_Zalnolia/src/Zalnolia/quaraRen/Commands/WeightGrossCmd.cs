@@ -30,7 +30,7 @@ namespace Zalnolia.quaraRen.Commands
 		{
             // Command id 0x42 sends only the drop address with no payload; any other id also sends
             // the weight.
-            if (CommandId == 0x42)
+            if (CommandId == READ_COMMAND)
             {
                 return Marshal(DropAddress);
             }

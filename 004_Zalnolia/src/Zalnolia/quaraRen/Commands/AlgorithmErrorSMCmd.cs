@@ -1,5 +1,6 @@
 namespace Zalnolia.quaraRen.Commands
 {
+    using Zalnolia.quaraRen.Protocol;
     using Zalnolia.quaraRen.Util;
 
     /// <summary>
@@ -28,7 +29,7 @@ namespace Zalnolia.quaraRen.Commands
         {
             // State-machine commands test against 0x44 here, not the 0x42 the other commands test.
             // On a match only the drop address is sent.
-            if (base.CommandId == 0x44)
+            if (base.CommandId == ISACProtocol.STATE_MACHINE_READING)
             {
                 return this.Marshal(base.DropAddress);
             }

@@ -45,7 +45,7 @@ namespace Zalnolia.quaraRen.Commands
         public override byte[] Marshal()
         {
             // Id 66 sends only the drop address. Other ids send it plus the float value.
-            if (CommandId == 66)
+            if (CommandId == READ_COMMAND)
             {
                 return Marshal(DropAddress);
             }

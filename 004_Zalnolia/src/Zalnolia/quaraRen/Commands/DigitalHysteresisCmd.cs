@@ -31,7 +31,7 @@ namespace Zalnolia.quaraRen.Commands
         {
             // A CommandId of 0x42 sends only the drop address. Otherwise the hysteresis float is
             // sent as well.
-            if (base.CommandId == 0x42)
+            if (base.CommandId == READ_COMMAND)
             {
                 return this.Marshal(base.DropAddress);
             }

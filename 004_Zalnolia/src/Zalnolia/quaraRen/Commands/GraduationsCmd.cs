@@ -43,7 +43,7 @@ namespace Zalnolia.quaraRen.Commands
         /// </summary>
         public override byte[] Marshal()
         {
-            if (CommandId == 66) // read
+            if (CommandId == READ_COMMAND) // read
                 return base.Marshal(DropAddress);
             else
                 return base.Marshal(DropAddress, Graduation);

@@ -41,7 +41,7 @@ namespace Zalnolia.quaraRen.Commands
         {
             // Command id 66 sends only the drop address, so a read carries no payload; every other
             // id also sends the current value as a float.
-            if ( CommandId == 66 )
+            if ( CommandId == READ_COMMAND )
             {
                 return Marshal( DropAddress );
             }
@@ -195,7 +195,7 @@ namespace Zalnolia.quaraRen.Commands
         public override byte[ ] Marshal( )
         {
             // Command id 66 sends only the drop address; other ids append Weight as a float.
-            if ( CommandId == 66 )
+            if ( CommandId == READ_COMMAND )
             {
                 return ( Marshal( DropAddress ) );
             }
@@ -255,7 +255,7 @@ namespace Zalnolia.quaraRen.Commands
         public override byte[ ] Marshal( )
         {
             // Command id 66 sends only the drop address; other ids append Weight.
-            if ( CommandId == 66 )
+            if ( CommandId == READ_COMMAND )
             {
                 return ( Marshal( DropAddress ) );
             }

@@ -69,7 +69,7 @@ namespace Zalnolia.quaraRen.Commands {
         {
             // Id 66 leaves out the delta and sends just the drop address. Other ids include it as
             // a float after the address.
-            if (CommandId == 66)
+            if (CommandId == READ_COMMAND)
             {
                 return Marshal(DropAddress);
             }

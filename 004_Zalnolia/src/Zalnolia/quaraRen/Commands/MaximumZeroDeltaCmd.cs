@@ -52,7 +52,7 @@ namespace Zalnolia.quaraRen.Commands
 		/// </summary>
 		public override byte[] Marshal()
 		{
-			if( CommandId == 66 )
+			if( CommandId == READ_COMMAND )
 			{
 				return Marshal( DropAddress );
 			}

@@ -53,7 +53,7 @@ namespace Zalnolia.quaraRen.Commands
         {
             // Command id 'B' marshals only the drop address; otherwise PrimaryDecimalPos is
             // appended as the value.
-            if (CommandId == (byte)'B')
+            if (CommandId == READ_COMMAND)
                 return Marshal(DropAddress);
             else
                 return Marshal(DropAddress, PrimaryDecimalPos);

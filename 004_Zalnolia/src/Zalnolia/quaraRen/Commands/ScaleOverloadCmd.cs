@@ -51,7 +51,7 @@ namespace Zalnolia.quaraRen.Commands
 		{
 			// Command id 'B' builds the message from the drop address alone; any other id also
 			// sends Overload.
-			if(CommandId == (byte)'B')
+			if(CommandId == READ_COMMAND)
 				return Marshal(DropAddress);
 			else
 				return Marshal(DropAddress, Overload);

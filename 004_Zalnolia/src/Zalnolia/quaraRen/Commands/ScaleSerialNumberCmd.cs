@@ -24,7 +24,7 @@ namespace Zalnolia.quaraRen.Commands
 
         public override byte[] Marshal()
         {
-            if (base.CommandId == 0x42)
+            if (base.CommandId == READ_COMMAND)
             {
                 return this.Marshal(base.DropAddress);
             }

@@ -66,7 +66,7 @@ namespace Zalnolia.quaraRen.Commands {
         {
             // Id 66 sends only the drop address. Other ids send the drop address followed by the
             // view byte.
-            if (CommandId == 66)
+            if (CommandId == READ_COMMAND)
             {
                 return Marshal(DropAddress);
             }

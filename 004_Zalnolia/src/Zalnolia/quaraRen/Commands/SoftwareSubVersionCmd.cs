@@ -51,7 +51,7 @@ namespace Zalnolia.quaraRen.Commands
 		{
 			// For CommandId 66 only the drop address is sent. Otherwise the single version byte
 			// follows.
-			if( CommandId == 66 )
+			if( CommandId == READ_COMMAND )
 			{
 				return Marshal( DropAddress );
 			}

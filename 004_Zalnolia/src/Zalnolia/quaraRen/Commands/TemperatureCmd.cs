@@ -41,7 +41,7 @@ namespace Zalnolia.quaraRen.Commands
         {
             // With id 66 the frame holds only the drop address. Otherwise the temperature is added
             // as payload.
-            if (CommandId == 66)
+            if (CommandId == READ_COMMAND)
             {
                 return Marshal(DropAddress);
             }

@@ -55,7 +55,7 @@ namespace Zalnolia.quaraRen.Commands {
         /// <returns>data computed within this command</returns>
         public override byte[] Marshal()
         {
-            if (CommandId == 66)
+            if (CommandId == READ_COMMAND)
             {
                 return Marshal(DropAddress);
             }
