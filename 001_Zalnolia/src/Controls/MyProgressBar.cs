@@ -81,11 +81,8 @@ namespace Zalnolia.Controls
                     return;
 
                 m_borderColor = value;
-                // The border runs round the whole control, so the repaint takes at least its full
-                // width; the +2 covers the 2-pixel inset of the filled area.
-                int nProgressWidth = GetActualCordinateVal(m_nValue) + 2;
-                Rectangle repaintRect = new Rectangle(ClientRectangle.X, ClientRectangle.Y, Math.Max(nProgressWidth, ClientRectangle.Width), ClientRectangle.Height);
-                Invalidate(repaintRect);
+                // The border runs round the whole control, so all of it is repainted.
+                Invalidate();
             }
         }
 
