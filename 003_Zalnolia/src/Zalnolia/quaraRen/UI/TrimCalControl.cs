@@ -671,15 +671,7 @@ namespace Zalnolia.quaraRen.UI
         {
             get
             {
-                foreach (ScaleConfig scale in AppManager.WeighManager.ScaleConfigs)
-                {
-                    if (scale == this.SelectedScale && (scale.AssignedCell & 0x08) == 0x08)
-                    {
-                        return true;
-                    }
-                }
-
-                return false;
+                return this.SelectedScale != null && (this.SelectedScale.AssignedCell & 0x08) == 0x08;
             }
         }
 
