@@ -215,9 +215,10 @@ public class ToolsScreensTests : IDisposable
         Weigh.ISACProcess.WriteCalLookupMv(1, 1, 0.01f);
         Weigh.ISACProcess.WriteCalLookupWeight(1, 2, 1000f);
         Weigh.ISACProcess.WriteCalLookupMv(1, 2, 2.5f);
-        // scale 1 on cell 2, whose trim factor is 0.985
+        // scale 1 on cell 2, whose trim factor is 0.985; scale 2 on cell 3
         Weigh.ISACProcess.WrireCalibrationTable(2, 0.985f);
         m_Isac.Send("set 0xF9 2");
+        m_Isac.Send("set 0xFA 4");
         Weigh.InitScales();
         var ctrl = new CalibrationTablesControl();
         Open(new ConfigForm(ctrl, "Calibration Tables"));
@@ -242,6 +243,12 @@ public class ToolsScreensTests : IDisposable
         Assert.Equal("Write calibration table to ISAC device unsuccessfully.", Click(ctrl, "btSet_Click"));
         Park();
         Assert.Equal(1000f, Weigh.ISACProcess.ReadCalLookupWeight(1, 2));
+
+        // scale 2 has no calibration point, and the read of its cell's trim factor fails: both grids empty
+        m_Isac.Send("nak 0xF7");
+        Get<ComboBox>(ctrl, "cboScale").SelectedIndex = 1;
+        Park();
+        Assert.Equal(new[] { 0, 0 }, new[] { tableGrid.VisibleRowCount, trimGrid.VisibleRowCount });
     }
 
     [Fact]

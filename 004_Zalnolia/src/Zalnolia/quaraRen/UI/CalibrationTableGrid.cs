@@ -136,5 +136,10 @@ namespace Zalnolia.quaraRen.UI
             myBindingSource.ResetBindings(false);
             myDataGrid.DataSource = myBindingSource;
         }
+
+        public void ReBindings()
+        {
+            myBindingSource.ResetBindings(false);
+        }
     }
 }

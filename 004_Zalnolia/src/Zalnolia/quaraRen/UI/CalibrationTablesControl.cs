@@ -89,6 +89,7 @@ namespace Zalnolia.quaraRen.UI
 			try
 			{
 				myCalTableGrid.Rows.Clear();
+				myCalTableGrid.ReBindings();
 				for (byte i = 1; i <= 5; i++)
 				{
 					float wt = AlvaRia.TMR.Manager.AppManager.WeighManager.ISACProcess.ReadCalLookupWeight(nScale, i);
@@ -114,6 +115,7 @@ namespace Zalnolia.quaraRen.UI
 			try
 			{
 				myTrimFactorsGrid.Rows.Clear();
+				myTrimFactorsGrid.ReBindings();
 				for (byte i = 1; i <= 4; i++)
 				{
 					if (IsCellAssigned(SelectedScale.AssignedCell, i))
