@@ -68,6 +68,11 @@ namespace Zalnolia.quaraRen.UI
             myBindingSource.ResetBindings(false);
         }
 
+        public void ReBindings()
+        {
+            myBindingSource.ResetBindings(false);
+        }
+
         /// <summary>
         /// The property names Weight and Output must match the column MappingName values set in the
         /// designer.

@@ -92,6 +92,7 @@ namespace Zalnolia.quaraRen.UI
 			try
 			{
 				myCalTableGrid.Rows.Clear();
+				myCalTableGrid.ReBindings();
 				// Five calibration points per scale, numbered 1 to 5.
 				for(byte i=1;i<=5;i++)
 				{
@@ -118,6 +119,7 @@ namespace Zalnolia.quaraRen.UI
 			try
 			{
                 myTrimFactorsGrid.Rows.Clear();
+                myTrimFactorsGrid.ReBindings();
 				// At most four cells are checked; only those assigned to the selected scale get a
 				// row.
 				for(byte i=1;i<=4;i++)
@@ -170,13 +172,11 @@ namespace Zalnolia.quaraRen.UI
                 {
                     AppManager.WeighManager.WeighAccessTimer.Suspend();
 
-                    // Grid rows are written in order as cells 1, 2, ... by position, not by the
-                    // cell number shown in each row, so gaps in the assigned cells shift the
-                    // numbering.
+                    // Each grid row is written to the cell number shown in it.
                     for (byte i = 1; i <= myTrimFactorsGrid.Rows.Count; i++)
                     {                        
                         float val = myTrimFactorsGrid.Rows[i-1].Value;
-                        AppManager.WeighManager.ISACProcess.WrireCalibrationTable(i, val);
+                        AppManager.WeighManager.ISACProcess.WrireCalibrationTable(myTrimFactorsGrid.Rows[i-1].Cell, val);
                     }
 
                     MessageBox.Show("Write calibration table to ISAC device successfully.", "quaraRen");
