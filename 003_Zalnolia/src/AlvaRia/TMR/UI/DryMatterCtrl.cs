@@ -87,12 +87,16 @@ namespace AlvaRia.TMR.UI
         }
 
         /// <summary>
-        /// Writes the keypad value into the cell recorded by the last tap; float.Parse throws on
-        /// empty or non-numeric text.
+        /// Writes the keypad value into the cell recorded by the last tap; empty or non-numeric
+        /// text is not taken.
         /// </summary>
         private void OnKeypadEntered(object sender, EventArgs e)
         {
-            grdPens[m_HitTest.Row, m_HitTest.Column] = float.Parse(myKeypad.TextEntered);
+            float value;
+            if (float.TryParse(myKeypad.TextEntered, out value))
+            {
+                grdPens[m_HitTest.Row, m_HitTest.Column] = value;
+            }
         }
 
         /// <summary>

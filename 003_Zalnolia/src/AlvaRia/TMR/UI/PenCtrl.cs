@@ -95,9 +95,13 @@ namespace AlvaRia.TMR.UI
 
         private void OnKeypadEntered( object sender, EventArgs e )
         {
-            // Writes to the cell last recorded by grdPens_MouseUp. int.Parse throws on empty or
-            // non-numeric keypad text.
-            grdPens[m_HitTest.Row, m_HitTest.Column] = int.Parse( myKeypad.TextEntered );
+            // Writes to the cell last recorded by grdPens_MouseUp. Empty or non-numeric keypad
+            // text is not taken.
+            int value;
+            if ( int.TryParse( myKeypad.TextEntered, out value ) )
+            {
+                grdPens[m_HitTest.Row, m_HitTest.Column] = value;
+            }
         }
 
         #endregion

@@ -108,12 +108,16 @@ namespace Zalnolia.quaraRen.UI
 
         #region eventHandler
         /// <summary>
-        /// Writes the keypad text into the cell saved at the last click; float.Parse throws on text
-        /// that is empty or not a number.
+        /// Writes the keypad text into the cell saved at the last click; text that is empty or not
+        /// a number is not taken.
         /// </summary>
         private void OnKeypadEntered(object sender, EventArgs e)
         {
-            myDataGrid[m_HitTest.Row, m_HitTest.Column] = float.Parse(myKeypad.TextEntered);
+            float value;
+            if (float.TryParse(myKeypad.TextEntered, out value))
+            {
+                myDataGrid[m_HitTest.Row, m_HitTest.Column] = value;
+            }
         }
 
         #endregion

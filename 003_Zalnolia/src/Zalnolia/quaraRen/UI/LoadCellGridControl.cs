@@ -90,8 +90,12 @@ namespace Zalnolia.quaraRen.UI
 
         private void OnKeypadEntered(object sender, System.EventArgs e)
         {
-            // float.Parse throws on text that is not a number.
-            myDataGrid[m_HitTest.Row, m_HitTest.Column] = float.Parse(myKeypad.TextEntered);
+            // Text that is not a number is not taken.
+            float value;
+            if (float.TryParse(myKeypad.TextEntered, out value))
+            {
+                myDataGrid[m_HitTest.Row, m_HitTest.Column] = value;
+            }
         }
 
         private void Init()
