@@ -44,7 +44,9 @@ namespace Zalnolia.quaraRen.Commands
             }
             else
             {
-                return Marshal(DropAddress, (float)ISAC);
+                // Sent as the unsigned integer it is read back as, in five 7-bit groups.
+                return Zalnolia.quaraRen.Protocol.ISACProtocol.Package(DropAddress, CommandId, Address,
+                    Zalnolia.quaraRen.Util.ArrayHelper.ConvertToByteArray((int)ISAC));
             }
         }
 
