@@ -44,7 +44,7 @@ namespace Zalnolia.quaraRen.Util
 
         /// <summary>
         /// Converts to the second unit when the primary unit is not selected. In weigh mode a
-        /// suffix is appended: " N" in gross mode, " G" otherwise.
+        /// suffix is appended: " N" in net mode, " G" otherwise.
         /// </summary>
         public static string FormatWeight(ScaleConfig config, int len, bool bWeighMode)
         {
@@ -62,7 +62,7 @@ namespace Zalnolia.quaraRen.Util
             if (!bWeighMode)
                 return weightStr;
 
-            if (config.ScaleMode == ScaleMode.GrossMode)
+            if (config.ScaleMode == ScaleMode.WEIGH_NET)
             {
                 weightStr += " N";
             }
