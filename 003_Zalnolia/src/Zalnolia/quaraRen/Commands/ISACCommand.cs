@@ -20,7 +20,7 @@ namespace Zalnolia.quaraRen.Commands
         /// </summary>
         protected static byte GetCommand(AccessMode mode)
         {
-            return (mode == AccessMode.Read ? (byte)0x42 : (byte)0x41);
+            return (mode == AccessMode.READ ? (byte)0x42 : (byte)0x41);
         }
     }
 

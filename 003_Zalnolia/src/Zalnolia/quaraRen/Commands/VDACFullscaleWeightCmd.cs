@@ -39,7 +39,7 @@ namespace Zalnolia.quaraRen.Commands
         /// </summary>
         public override byte[] Marshal()
         {
-            if (this.CommandId == (byte)AccessMode.Read)
+            if (this.CommandId == READ_COMMAND)
                 return base.Marshal(this.DropAddress);
             else
                 return base.Marshal(this.DropAddress, this.Weight);

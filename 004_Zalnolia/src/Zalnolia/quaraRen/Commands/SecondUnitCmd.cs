@@ -30,7 +30,7 @@ namespace Zalnolia.quaraRen.Commands
     public override byte[] Marshal()
     {
       // A read sends only the drop address; a write also sends the unit text in 8 bytes.
-      if (CommandId == (byte)(AccessMode.Read))
+      if (CommandId == READ_COMMAND)
         return Marshal(DropAddress);
 
       return Marshal(DropAddress, SecondUnit, 8);
