@@ -4,7 +4,8 @@ using System.Xml;
 namespace AlvaRia.TMR.Data
 {
     /// <summary>
-    /// End-of-load settings. Defaults apply when the file is missing or a node is absent.
+    /// End-of-load settings and the password prompt's password. Defaults apply when the file is
+    /// missing or a node is absent; the password has none, so without it no entry is accepted.
     /// </summary>
     public class AlvaRiaConfig
     {
@@ -12,6 +13,7 @@ namespace AlvaRia.TMR.Data
 
         byte m_bStableTime;
         float m_fDeviationPercent;
+        string m_sPassword;
 
         public AlvaRiaConfig()
         {
@@ -28,6 +30,12 @@ namespace AlvaRia.TMR.Data
         {
             get { return m_fDeviationPercent; }
             set { m_fDeviationPercent = value; }
+        }
+
+        public string Password
+        {
+            get { return m_sPassword; }
+            set { m_sPassword = value; }
         }
 
         public void Default()
@@ -58,6 +66,12 @@ namespace AlvaRia.TMR.Data
                 if (node != null)
                 {
                     m_fDeviationPercent = float.Parse(node.InnerText);
+                }
+
+                node = doc.SelectSingleNode("Config/Password");
+                if (node != null)
+                {
+                    m_sPassword = node.InnerText;
                 }
 
                 return true;

@@ -8,6 +8,7 @@ using Zalnolia.Controls;
 using Zalnolia.quaraRen.UI;
 using System.Resources;
 using AlvaRia.TMR.Util;
+using AlvaRia.TMR.Manager;
 using Zalnolia.quaraRen.Util;
 
 namespace AlvaRia.TMR.UI
@@ -51,7 +52,7 @@ namespace AlvaRia.TMR.UI
 
         private void btnVerify_Click(object sender, EventArgs e)
         {
-            if (txtPassword.Text == "TMR")
+            if (txtPassword.Text == AppManager.RationManager.DairyConfig.Password)
             {
                 // DialogResult is set before Close so a modal caller reads OK once the dialog
                 // returns.
